@@ -1,0 +1,64 @@
+using System;
+using System.Windows.Forms;
+
+public class LSPreMessage : IMessageFilter, IDisposable
+{
+    unsafe private TLSOwner* m_pLSOwner;
+    private CryptBox.TfrmCryptBox m_pOwner;
+
+    /// <summary>
+    /// A non-null owner is passed to bxq on construction and to bxr on dispose, so each filter
+    /// pairs one acquire with one release.
+    /// </summary>
+    public unsafe LSPreMessage(TLSOwner* pLSOwner, CryptBox.TfrmCryptBox pOwner)
+    {
+        m_pLSOwner = pLSOwner;
+        if(m_pLSOwner != null)
+        {
+            Module1.bxq(m_pLSOwner);
+        }
+        m_pOwner = pOwner;
+    }
+
+    private unsafe void ReleaseNativeResources()
+    {
+        if(m_pLSOwner != null)
+        {
+            Module1.bxr(m_pLSOwner);
+        }
+
+        m_pLSOwner = null;
+    }
+
+    /// <summary>
+    /// Returning true for message 2035 consumes it before dispatch; all other messages pass through
+    /// unhandled.
+    /// </summary>
+    public virtual bool PreFilterMessage(ref Message m)
+    {
+        bool handled = false;
+        if(m.Msg == 2035)
+        {
+            handled = true;
+            m_pOwner.DoShowNormal();
+        }
+
+        bool result = handled;
+        return result;
+    }
+
+    protected virtual void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            ReleaseNativeResources();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+
+}

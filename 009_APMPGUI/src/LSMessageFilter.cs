@@ -1,0 +1,61 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace APMPGUI;
+
+public class LSMessageFilter : IMessageFilter, IDisposable
+{
+	private GUIDlgSafe FOwner;
+
+	private unsafe TLSOwner* m_pLSOwner;
+
+	public unsafe LSMessageFilter(TLSOwner* pLSOwner, GUIDlgSafe aOwner)
+		: base()
+	{
+		this.m_pLSOwner = pLSOwner;
+		if (this.m_pLSOwner != null)
+		{
+			Module1.LockLSObjRef(this.m_pLSOwner);
+		}
+		this.FOwner = aOwner;
+	}
+
+	private unsafe void ReleaseOwnerRef()
+	{
+		if (this.m_pLSOwner != null)
+		{
+			Module1.ReleaseLSObjRef(this.m_pLSOwner);
+		}
+		// Clearing the pointer means a second Dispose releases nothing, so the constructor's lock
+		// is released once.
+		this.m_pLSOwner = null;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public virtual bool PreFilterMessage(ref Message m)
+	{
+		bool num = false;
+		// Returning true swallows this message; every other message continues to dispatch.
+		if (m.Msg == 2035)
+		{
+			num = true;
+			this.FOwner.DoShowNormal();
+		}
+		return num;
+	}
+
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			this.ReleaseOwnerRef();
+		}
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+	}
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using APMParaStructDef;
+
+namespace APMPGUI
+{
+    public class LSPreMessage : IMessageFilter, IDisposable
+    {
+        private unsafe TLSOwner* m_pLSOwner;
+        private WaitFrm m_pOwner;
+        
+        public unsafe LSPreMessage(TLSOwner* pLSOwner, WaitFrm pOwner)
+        {
+            m_pLSOwner = pLSOwner;
+            if (m_pLSOwner != null)
+            {
+                Module1.qgk(m_pLSOwner);
+            }
+            m_pOwner = pOwner;
+        }
+
+        private unsafe void reg()
+        {
+            if (m_pLSOwner != null)
+            {
+                Module1.qgl(m_pLSOwner);
+            }
+            // Clearing the pointer makes a repeated Dispose skip qgl, so qgl runs at most once for
+            // the pointer passed to qgk.
+            m_pLSOwner = null;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool PreFilterMessage(ref Message m)
+        {
+            bool result;
+            bool flag = m.Msg == 2035;
+            if (flag)
+            {
+                m_pOwner.DoShowNormal();
+                // Returning true stops message 2035 from being dispatched any further.
+                result = true;
+            }
+            else
+            {
+                result = false;
+            }
+            return result;
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            bool flag = disposing;
+            if (flag)
+            {
+                // Only an explicit Dispose reaches reg; Dispose(false) leaves the pointer
+                // untouched.
+                reg();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
