@@ -45,13 +45,13 @@ namespace APMPGUI
         private unsafe void uev()
         {
             if (m_pProductID != null)
-                Module1.srx(m_pProductID);
+                Module1.LSM_DeAllocMemory(m_pProductID);
             m_pProductID = null;
             if (m_pUsrNam != null)
-                Module1.srx(m_pUsrNam);
+                Module1.LSM_DeAllocMemory(m_pUsrNam);
             m_pUsrNam = null;
             if (m_pLSOwner != null)
-                Module1.srf(m_pLSOwner);
+                Module1.ReleaseLSObjRef(m_pLSOwner);
             m_pLSOwner = null;
             if (m_pLSFile != null)
                 Module1.ssc(m_pLSFile);

@@ -1,0 +1,7 @@
+#!/usr/bin/env bash
+# Builds every project and runs the tests under Mono inside a virtual X display.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build FrontEnd.sln -nologo -v q
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none -noappdomain "$@"
