@@ -12,6 +12,9 @@ public unsafe struct TLSOwner
     [FieldOffset(4)] public sbyte bGlobalAbort;
     [FieldOffset(0x1c)] public HWND__* hWndParent;
     [FieldOffset(0x24)] public HWND__* hWndOldAltGauge;
+    [FieldOffset(0x48)] public sbyte bNoAutoUpdateCheck;
+    /// <summary>The homepage a null link opens.</summary>
+    [FieldOffset(0x50)] public sbyte* pHomepage;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 736)]
@@ -57,3 +60,7 @@ public enum tag_TLSEvent
     LSEVT_IMPSIMP_OPTSAVE,
     LSEVT_IMPSIMP_CANCEL,
 }
+
+/// <summary>The crypt options (InitCryptOptions).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 288)]
+public struct TLSCryptOptions { }

@@ -48,4 +48,120 @@ internal unsafe partial class Module1
     {
         LSM_DeAllocMemory(pLSFile);
     }
+
+    internal static void LSM_DeAllocMemory(IntPtr pMem)
+    {
+        LSM_DeAllocMemory((void*)pMem);
+    }
+
+    internal static void* @new(uint size)
+    {
+        return LSM_GetMemAndClear(size);
+    }
+
+    internal static void delete(void* p)
+    {
+        LSM_DeAllocMemory(p);
+    }
+
+    internal static void delete(void* p, uint size)
+    {
+        LSM_DeAllocMemory(p);
+    }
+
+    internal static void* memmove(void* dst, void* src, uint count)
+    {
+        Buffer.MemoryCopy(src, dst, count, count);
+        return dst;
+    }
+
+    /// <summary>strrchr: the last <paramref name="ch"/> in the string, or null.</summary>
+    internal static sbyte* bdy(sbyte* s, int ch)
+    {
+        sbyte* last = null;
+        for (; ; s++)
+        {
+            if (*s == (sbyte)ch)
+                last = s;
+            if (*s == 0)
+                return last;
+        }
+    }
+
+    /// <summary>The runtime's length error: a size that does not fit.</summary>
+    internal static void ayo()
+    {
+        throw new OverflowException("string too long");
+    }
+
+    internal static void _invalid_parameter_noinfo_noreturn()
+    {
+        throw new ArgumentException("invalid parameter");
+    }
+
+    internal static int InterlockedIncrement(int* p)
+    {
+        return System.Threading.Interlocked.Increment(ref *p);
+    }
+
+    internal static void __ExceptionPtrDestroy(void* p)
+    {
+    }
+
+    internal static void __ExceptionPtrCopy(void* dst, void* src)
+    {
+        *(long*)dst = *(long*)src;
+    }
+
+    internal static void LSList_Add(TLSList* list, void* item)
+    {
+        if (list->dwCount == list->dwCapacity)
+        {
+            int capacity = Math.Max(8, list->dwCapacity * 2);
+            void** items = (void**)LSM_GetMemAndClear((ulong)(capacity * sizeof(void*)));
+            for (int i = 0; i < list->dwCount; i++)
+                items[i] = list->ppItems[i];
+            LSM_DeAllocMemory(list->ppItems);
+            list->ppItems = items;
+            list->dwCapacity = capacity;
+        }
+        list->ppItems[list->dwCount++] = item;
+    }
+
+    internal static int LSList_GetCount(TLSList* list)
+    {
+        return list == null ? 0 : list->dwCount;
+    }
+
+    internal static void* LSList_GetItem(TLSList* list, uint index)
+    {
+        return index < (uint)LSList_GetCount(list) ? list->ppItems[index] : null;
+    }
+
+    // The drag source keeps its list in 4 bytes (offset 748), as the 32-bit runtime did.
+    internal static void ayj(int list, void* item) => LSList_Add((TLSList*)(nint)list, item);
+    internal static void* ayk(int list, uint index) => LSList_GetItem((TLSList*)(nint)list, index);
+    internal static uint ayl(int list) => (uint)LSList_GetCount((TLSList*)(nint)list);
+
+    internal static void alk(TLSDragSrc* pDragSrc)
+    {
+        LSM_DeAllocMemory(pDragSrc);
+    }
+
+    /// <summary>Frees a string list with its strings.</summary>
+    internal static void LSStringListDispose(TLSStringList* pList)
+    {
+        if (pList == null)
+            return;
+        for (int i = 0; i < pList->List.dwCount; i++)
+            LSM_DeAllocMemory(pList->List.ppItems[i]);
+        LSM_DeAllocMemory(pList->List.ppItems);
+        LSM_DeAllocMemory(pList);
+    }
+
+    /// <summary>Waits on the calling thread.</summary>
+    internal static void LSM_SleepMilliSeconds(uint dwMilliSeconds)
+    {
+        System.Threading.Thread.Sleep((int)dwMilliSeconds);
+    }
 }

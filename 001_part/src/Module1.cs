@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using BackupBoxServicex64;
 
 internal unsafe partial class Module1 
 {
@@ -730,7 +731,7 @@ TLSOwner* owner;
 owner = (*(TLSOwner**)(((nint)(design)) + 0));
 if (owner != null) 
 {
-amu(owner);
+ReleaseLSObjRef(owner);
 }
 }
 

@@ -18,9 +18,9 @@ public class TBackupXML: System.IDisposable
         this.m_XmlNodeIndexAtt = null;
         if (this.m_pLSOwner != null)
         {
-            Module1.cgb(this.m_pLSOwner);
+            Module1.ReleaseLSObjRef(this.m_pLSOwner);
         }
-        // Nulling the pointer makes a repeated Dispose skip cgb instead of passing the same owner
+        // Nulling the pointer makes a repeated Dispose skip the release instead of passing the same owner
         // to it twice.
         this.m_pLSOwner = (TLSOwner*)null;
     }

@@ -173,9 +173,9 @@ namespace WLANScan
             this.pnlMain.SuspendLayout();
             this.pnlOut.SuspendLayout();
             this.pnlIPInfo.SuspendLayout();
-            this.pictureBoxDisconnect.BeginInit();
-            this.pictureBoxConnect.BeginInit();
-            this.pictureBoxConnectInternet.BeginInit();
+            ((ISupportInitialize) this.pictureBoxDisconnect).BeginInit();
+            ((ISupportInitialize) this.pictureBoxConnect).BeginInit();
+            ((ISupportInitialize) this.pictureBoxConnectInternet).BeginInit();
             this.pnlInfo.SuspendLayout();
             this.SuspendLayout();
             this.tmrStartUp.Tick += new EventHandler(this.tmrStartUp_Tick);
@@ -679,9 +679,9 @@ namespace WLANScan
             this.pnlMain.ResumeLayout(false);
             this.pnlOut.ResumeLayout(false);
             this.pnlIPInfo.ResumeLayout(false);
-            this.pictureBoxDisconnect.EndInit();
-            this.pictureBoxConnect.EndInit();
-            this.pictureBoxConnectInternet.EndInit();
+            ((ISupportInitialize) this.pictureBoxDisconnect).EndInit();
+            ((ISupportInitialize) this.pictureBoxConnect).EndInit();
+            ((ISupportInitialize) this.pictureBoxConnectInternet).EndInit();
             this.pnlInfo.ResumeLayout(false);
             this.pnlInfo.PerformLayout();
             this.ResumeLayout(false);
@@ -811,18 +811,18 @@ namespace WLANScan
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool OnFacebook()
         {
-            bool flag = Module1.OpenLink(this.m_pLSOwner, Module1.XLS_TXT_FACEBOOKLINK(this.m_pLSOwner), false);
+            bool flag = Module1.LSM_OpenURL(this.m_pLSOwner, Module1.XLS_TXT_FACEBOOKLINK(this.m_pLSOwner), false);
             // The 100 ms pause after opening the link blocks the UI thread. The same pause follows
             // OnTwitter and the newsletter link.
-            Module1.SleepMs(100u);
+            Module1.LSM_SleepMilliSeconds(100u);
             return flag;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool OnTwitter()
         {
-            bool flag = Module1.OpenLink(this.m_pLSOwner, Module1.XLS_TXT_TWITTERLINK(this.m_pLSOwner), false);
-            Module1.SleepMs(100u);
+            bool flag = Module1.LSM_OpenURL(this.m_pLSOwner, Module1.XLS_TXT_TWITTERLINK(this.m_pLSOwner), false);
+            Module1.LSM_SleepMilliSeconds(100u);
             return flag;
         }
 
@@ -835,7 +835,7 @@ namespace WLANScan
             // check.
             if ((*((int*) ((byte*) this.m_pLSUserConfig + 0x48)) & 1) != 0)
             {
-                flag = Module1.OpenLink(this.m_pLSOwner, null, true);
+                flag = Module1.LSM_OpenURL(this.m_pLSOwner, null, true);
             }
             return flag;
         }
@@ -875,11 +875,11 @@ namespace WLANScan
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool OnAbout() => 
-            Module1.ShowAboutBox(this.m_pLSOwner, 0, Module1.XLS_TXT_BZN_WLANSCAN(this.m_pLSOwner), false);
+            Module1.ShowAboutDialog(this.m_pLSOwner, 0, Module1.XLS_TXT_BZN_WLANSCAN(this.m_pLSOwner), false);
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool OnHelp() => 
-            Module1.OpenLink(this.m_pLSOwner, Module1.XLS_PROGRAM_INFO_URL(this.m_pLSOwner, 0), true);
+            Module1.LSM_OpenURL(this.m_pLSOwner, Module1.XLS_PROGRAM_INFO_URL(this.m_pLSOwner, 0), true);
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool OnUpdate()
@@ -1149,7 +1149,7 @@ namespace WLANScan
 
         private unsafe void tbbtnSupport_Click(object sender, EventArgs e)
         {
-            Module1.OpenLink(this.m_pLSOwner, Module1.XLS_MAIL_Support(this.m_pLSOwner, 0), false);
+            Module1.LSM_OpenURL(this.m_pLSOwner, Module1.XLS_MAIL_Support(this.m_pLSOwner, 0), false);
         }
 
         /// <summary>
@@ -1159,14 +1159,14 @@ namespace WLANScan
         private void tmrSlowUpdate_Tick(object sender, EventArgs e)
         {
             this.tmrSlowUpdate.Enabled = false;
-            Module1.SleepMs(1000u);
+            Module1.LSM_SleepMilliSeconds(1000u);
             this.btnUpdate_Click(sender, e);
         }
 
         private unsafe void btnNews_Click(object sender, EventArgs e)
         {
-            Module1.OpenLink(this.m_pLSOwner, Module1.XLS_TXT_NEWSLETTERLINK(this.m_pLSOwner), false);
-            Module1.SleepMs(100u);
+            Module1.LSM_OpenURL(this.m_pLSOwner, Module1.XLS_TXT_NEWSLETTERLINK(this.m_pLSOwner), false);
+            Module1.LSM_SleepMilliSeconds(100u);
         }
 
         private void toolStrip_MouseDoubleClick(object sender, MouseEventArgs e)

@@ -13,6 +13,20 @@ namespace WLANScan
         private TLSStringList* m_pDropStringList;
         private TLSOwner* m_pLSOwner;
 
+        public LSMessageFilter(TLSOwner* pLSOwner, TfrmWLANScan aOwner)
+        {
+            m_pLSOwner = Module1.LockLSObjRef(pLSOwner);
+            FOwner = aOwner;
+        }
+
+        /// <summary>Message 2035 (another start of the program) brings the window back.</summary>
+        public virtual bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg != 2035)
+                return false;
+            FOwner.DoShowNormal();
+            return true;
+        }
 
         private void Destroy()
         {
@@ -20,12 +34,12 @@ namespace WLANScan
               Destroy
             ==============================================================================*/
             if (m_pDropStringList != null)
-                Module1.cep(m_pDropStringList);
+                Module1.LSStringListDispose(m_pDropStringList);
             // Clearing each pointer after release makes a repeated Destroy or Dispose skip the
             // release instead of freeing the same record twice.
             m_pDropStringList = null;
             if (m_pLSOwner != null)
-                Module1.cel(m_pLSOwner);
+                Module1.ReleaseLSObjRef(m_pLSOwner);
             m_pLSOwner = null;
             return;
         } /* TLSMessageFilter_Destroy */

@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using WLANScan;
+
+/// <summary>WLANScan's start: fills the records the form reads, runs the form, releases them.</summary>
+internal static unsafe class Program
+{
+    [STAThread]
+    private static int Main()
+    {
+        if (Module1.NotifyRunningInstance("WLANScan"))
+            return 0;
+        Application.EnableVisualStyles();
+        var owner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
+        owner->pHomepage = Module1.XLS_PROGRAM_INFO_URL(owner, 0);
+        var wlanScan = (TWLANScanInt*)Module1.LSM_GetMemAndClear((ulong)sizeof(TWLANScanInt));
+        wlanScan->bIsAdmin = Module1.IsElevated();
+        wlanScan->bShowChkUpdate = true;
+        var form = new TfrmWLANScan
+        {
+            m_pLSOwner = owner,
+            m_pWLANScan = wlanScan,
+            m_pLSUserConfig = Module1.InitUserConfig((TLSUserConfig*)Module1.LSM_GetMemAndClear(736)),
+            m_pLSSkin = Module1.InitSkin((TLSSkin*)Module1.LSM_GetMemAndClear(200), false),
+            m_pProductID = (sbyte*)Marshal.StringToHGlobalAnsi("WLANScan"),
+        };
+        if (!form.LSInitializeComponent())
+            return 1;
+        using (var filter = new LSMessageFilter(owner, form))
+        {
+            Application.AddMessageFilter(filter);
+            form.tmrStartUp.Start();
+            Module1.ListenForNextInstance("WLANScan", form);
+            Application.Run(form);
+            Application.RemoveMessageFilter(filter);
+        }
+        form.Dispose();
+        Module1.LSM_DeAllocMemory(wlanScan);
+        return 0;
+    }
+}
