@@ -133,7 +133,8 @@ namespace Tests
             // The homepage link opens only while the user config allows it (bit 0 at 72).
             m_Form.m_pLSUserConfig->dwFlags |= 1;
             Assert.True(m_Form.OnHomepage());
-            Assert.Equal(new[] { "TXT_FACEBOOKLINK", "MAIL_Support", "PROGRAM_INFO_URL_1", "PROGRAM_INFO_URL" }, Desktop.Wait(log, 4));
+            // The browser's starts run side by side: their order is not fixed.
+            Assert.Equal(new[] { "MAIL_Support", "PROGRAM_INFO_URL", "PROGRAM_INFO_URL_1", "TXT_FACEBOOKLINK" }, Desktop.Wait(log, 4).OrderBy(l => l, StringComparer.Ordinal));
         }
 
         [Fact]
