@@ -68,6 +68,13 @@ internal unsafe partial class Module1
         }
     }
 
+    /// <summary>A message box with the program's name as its title.</summary>
+    internal static int LSM_DoMessageBox(TLSOwner* pLSOwner, long dwOption, sbyte* pText, long dwButtons, long dwIcon)
+    {
+        var assembly = System.Reflection.Assembly.GetEntryAssembly() ?? typeof(Module1).Assembly;
+        return (int)MessageBox.Show(new string(pText), assembly.GetName().Name);
+    }
+
     /// <summary>The about box: the program's name and version.</summary>
     internal static bool ShowAboutDialog(TLSOwner* pLSOwner, long dwOption, sbyte* pProgramName, bool bModal)
     {

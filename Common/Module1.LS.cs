@@ -164,4 +164,24 @@ internal unsafe partial class Module1
     {
         System.Threading.Thread.Sleep((int)dwMilliSeconds);
     }
+
+    /// <summary>sprintf with one string argument: each "%s" of the format takes it.</summary>
+    internal static int sprintf(sbyte* buffer, sbyte* format, sbyte* arg)
+    {
+        string text = new string(format).Replace("%s", new string(arg));
+        byte[] bytes = System.Text.Encoding.Default.GetBytes(text);
+        Marshal.Copy(bytes, 0, (IntPtr)buffer, bytes.Length);
+        buffer[bytes.Length] = 0;
+        return bytes.Length;
+    }
+
+    /// <summary>Cuts the string after its first <paramref name="dwLength"/> characters.</summary>
+    internal static sbyte* LSM_StrLeft(sbyte* pString, int dwLength)
+    {
+        for (int i = 0; i < dwLength; i++)
+            if (pString[i] == 0)
+                return pString;
+        pString[dwLength] = 0;
+        return pString;
+    }
 }

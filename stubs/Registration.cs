@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Stand-in for the licence server and its registration dialog: it always refuses, and no
-/// product is ever registered.
+/// product is ever registered, nor any trial valid.
 /// </summary>
 internal unsafe partial class Module1
 {
@@ -13,6 +13,11 @@ internal unsafe partial class Module1
     }
 
     internal static bool XLS_IsRegOK(TLSOwner* pLSOwner, sbyte* pProductID, bool bCheck)
+    {
+        return false;
+    }
+
+    internal static bool XLS_IsTrialOK(TLSOwner* pLSOwner, sbyte* pProductID)
     {
         return false;
     }

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using EXIFCleanerx64.Common;
 
 namespace EXIFCleaner
 {
@@ -710,9 +711,9 @@ namespace EXIFCleaner
 
         public unsafe bool OnReg()
         {
-            bool num = Module1.XLS_DoRegister(m_pLSOwner, 0, true);
-            tbbtnRunAsAdmin.Visible = ((m_pEXIFClean->dwIsAdmin == 0 && Module1.LSM_IsWindowsVista(m_pLSOwner)) ? true : false);
-            tbbtnRunAsUser.Visible = ((m_pEXIFClean->dwIsAdmin != 0 && Module1.LSM_IsWindowsVista(m_pLSOwner)) ? true : false);
+            bool num = Module1.ShowRegistration(m_pLSOwner, 0, true);
+            tbbtnRunAsAdmin.Visible = ((m_pEXIFClean->dwIsAdmin == 0 && Module1.CanRunElevated(m_pLSOwner)) ? true : false);
+            tbbtnRunAsUser.Visible = ((m_pEXIFClean->dwIsAdmin != 0 && Module1.CanRunElevated(m_pLSOwner)) ? true : false);
             btnReg.Visible = (Module1.XLS_IsRegOK(m_pLSOwner, m_pProductID, true) ? false : true);
             if (m_pLSOwner != null)
             {
@@ -730,7 +731,7 @@ namespace EXIFCleaner
 
         public unsafe bool OnAbout()
         {
-            return Module1.LSM_DoAbout(m_pLSOwner, 0, Module1.XLS_TXT_BZN_EXIFCLEAN(m_pLSOwner), false);
+            return Module1.ShowAboutDialog(m_pLSOwner, 0, Module1.XLS_TXT_BZN_EXIFCLEAN(m_pLSOwner), false);
         }
 
         public unsafe bool OnHelp()
@@ -1003,7 +1004,7 @@ namespace EXIFCleaner
 
         private unsafe void btnChkUpdate_Click(object sender, EventArgs e)
         {
-            Module1.XLS_DoUpdate(m_pEXIFClean, true);
+            Module1.CheckForUpdates(m_pEXIFClean, true);
         }
 
         private unsafe void tbbtnSupport_Click(object sender, EventArgs e)

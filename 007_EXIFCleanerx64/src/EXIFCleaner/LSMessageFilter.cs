@@ -19,6 +19,20 @@ namespace EXIFCleaner
         private unsafe TLSStringList* m_pDropStringList = null;
         private unsafe TLSOwner* m_pLSOwner = null;
 
+        public unsafe LSMessageFilter(TLSOwner* pLSOwner, TfrmEXIFCleaner aOwner)
+        {
+            m_pLSOwner = Module1.LockLSObjRef(pLSOwner);
+            FOwner = aOwner;
+        }
+
+        /// <summary>Message 2035 (another start of the program) brings the window back.</summary>
+        public virtual bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg != 2035)
+                return false;
+            FOwner.DoShowNormal();
+            return true;
+        }
 
         /// <summary>
         /// Destroy the resources owned by the class. This should eventually
@@ -38,7 +52,7 @@ namespace EXIFCleaner
                 m_pDropStringList = null;
 
                 if (m_pLSOwner != null)
-                    Module1.LSOwnerDispose(m_pLSOwner);
+                    Module1.ReleaseLSObjRef(m_pLSOwner);
                 m_pLSOwner = null;
             }
         }

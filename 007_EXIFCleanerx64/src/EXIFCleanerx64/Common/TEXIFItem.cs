@@ -6,7 +6,7 @@ namespace EXIFCleanerx64.Common
     public unsafe class TEXIFItem : tag_TEXIFItem, IDisposable
     {
         /// <summary>
-        /// Each non-null buffer goes once to Module1.bkq and its field is then nulled, so a
+        /// Each non-null buffer goes once to Module1.LSM_DeAllocMemory and its field is then nulled, so a
         /// repeated Dispose passes nothing again.
         /// </summary>
         private void ReleaseStrings()
@@ -18,25 +18,25 @@ namespace EXIFCleanerx64.Common
             ptr = pName;
             if (ptr != null)
             {
-                Module1.bkq((void*)ptr);
+                Module1.LSM_DeAllocMemory((void*)ptr);
             }
             pName = null;
             ptr3 = pFileName;
             if (ptr3 != null)
             {
-                Module1.bkq((void*)ptr3);
+                Module1.LSM_DeAllocMemory((void*)ptr3);
             }
             pFileName = null;
             ptr2 = pszPara1;
             if (ptr2 != null)
             {
-                Module1.bkq((void*)ptr2);
+                Module1.LSM_DeAllocMemory((void*)ptr2);
             }
             pszPara1 = null;
             ptr4 = pszPara2;
             if (ptr4 != null)
             {
-                Module1.bkq((void*)ptr4);
+                Module1.LSM_DeAllocMemory((void*)ptr4);
             }
             pszPara2 = null;
         }

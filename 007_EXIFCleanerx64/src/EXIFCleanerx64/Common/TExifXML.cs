@@ -19,12 +19,12 @@ namespace EXIFCleanerx64.Common
             this.m_XmlNodeTextAtt = null;
             this.m_XmlNodeTagAtt = null;
             this.m_XmlNodeIndexAtt = null;
-            // The owner goes to Module1.bjz only when non-null and is then nulled, so calling
+            // The owner goes to Module1.ReleaseLSObjRef only when non-null and is then nulled, so calling
             // Dispose again skips it.
             TLSOwner* lsowner = this.m_pLSOwner;
             if (lsowner != null)
             {
-                Module1.bjz(lsowner);
+                Module1.ReleaseLSObjRef(lsowner);
             }
             this.m_pLSOwner = null;
         }
