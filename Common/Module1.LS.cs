@@ -184,4 +184,21 @@ internal unsafe partial class Module1
         pString[dwLength] = 0;
         return pString;
     }
+
+    /// <summary>Releases the records a program's start handed its form, and clears the form's fields.</summary>
+    internal static void ReleaseFormRecords(ref sbyte* pProductID, ref sbyte* pUsrNam, ref TLSOwner* pLSOwner, ref TLSFile* pLSFile, ref TLSUserConfig* pLSUserConfig, ref TLSSkin* pLSSkin)
+    {
+        LSM_DeAllocMemory(pProductID);
+        pProductID = null;
+        LSM_DeAllocMemory(pUsrNam);
+        pUsrNam = null;
+        ReleaseLSObjRef(pLSOwner);
+        pLSOwner = null;
+        ssc(pLSFile);
+        pLSFile = null;
+        delete(pLSUserConfig, 736UL);
+        pLSUserConfig = null;
+        delete(pLSSkin, 200UL);
+        pLSSkin = null;
+    }
 }

@@ -67,7 +67,10 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>Records this start as the running one; each later start posts message 2035 to the form.</summary>
+    /// <summary>
+    /// Records this start as the running one; each later start posts message 2035 to the form and
+    /// sets the notify flag.
+    /// </summary>
     internal static void ListenForNextInstance(string program, Form form)
     {
         string file = InstanceFile(program);
@@ -81,6 +84,8 @@ internal unsafe partial class Module1
             try
             {
                 listener.EndAcceptTcpClient(result).Close();
+                // A hidden window (BackupBox in the tray) misses the message: it polls the flag.
+                g_bDoShowNormal = true;
                 form.BeginInvoke((MethodInvoker)(() => PostMessage((HWND__*)form.Handle, 2035, IntPtr.Zero, IntPtr.Zero)));
                 listener.BeginAcceptTcpClient(accept, null);
             }

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 
+// BackupBox's own filter: in its program's namespace, beside CryptBox's namesake.
+namespace BackupBox
+{
 public class LSPreMessage : System.Windows.Forms.IMessageFilter, System.IDisposable
 {
     private unsafe TLSOwner *m_pLSOwner;
@@ -10,11 +13,11 @@ public class LSPreMessage : System.Windows.Forms.IMessageFilter, System.IDisposa
     public unsafe LSPreMessage(TLSOwner *pLSOwner, global::BackupBox.TfrmBackupBox pOwner)
     {
         this.m_pLSOwner = pLSOwner;
-        // The Module1.bst call is skipped for a null pointer, and ReleaseOwner skips Module1.bsu
+        // The Module1.LockLSObjRef call is skipped for a null pointer, and ReleaseOwner skips Module1.ReleaseLSObjRef
         // on the same test, so calls on a given non-null owner come in pairs.
         if (this.m_pLSOwner != default(TLSOwner *))
         {
-            Module1.bst(this.m_pLSOwner);
+            Module1.LockLSObjRef(this.m_pLSOwner);
         }
 
         this.m_pOwner = pOwner;
@@ -24,10 +27,10 @@ public class LSPreMessage : System.Windows.Forms.IMessageFilter, System.IDisposa
     {
         if (this.m_pLSOwner != default(TLSOwner *))
         {
-            Module1.bsu(this.m_pLSOwner);
+            Module1.ReleaseLSObjRef(this.m_pLSOwner);
         }
 
-        // The pointer is cleared after release, so a second Dispose does not call bsu again.
+        // The pointer is cleared after release, so a second Dispose does not call ReleaseLSObjRef again.
         this.m_pLSOwner = default(TLSOwner *);
     }
 
@@ -48,7 +51,7 @@ public class LSPreMessage : System.Windows.Forms.IMessageFilter, System.IDisposa
 
     /// <summary>
     /// Only the disposing path releases the owner; there is no finalizer, so an undisposed filter
-    /// never calls bsu.
+    /// never calls ReleaseLSObjRef.
     /// </summary>
     protected virtual void Dispose(bool A_0)
     {
@@ -66,6 +69,8 @@ public class LSPreMessage : System.Windows.Forms.IMessageFilter, System.IDisposa
 
 }
 
+}
+
 namespace BackupBoxService
 {
     public partial class BackupBoxServiceWinService : System.ServiceProcess.ServiceBase
@@ -80,10 +85,10 @@ namespace BackupBoxService
         {
             // Releases the shared Module1.g_pLSOwner, not a per-instance pointer.
             // ProjectInstaller.ReleaseResources releases the same global, and whichever disposes
-            // first clears it so the other skips bsu.
+            // first clears it so the other skips ReleaseLSObjRef.
             if (Module1.g_pLSOwner != default(TLSOwner *))
             {
-                Module1.bsu(Module1.g_pLSOwner);
+                Module1.ReleaseLSObjRef(Module1.g_pLSOwner);
             }
 
             Module1.g_pLSOwner = default(TLSOwner *);
@@ -160,7 +165,7 @@ namespace BackupBoxService
                 {
                     // Waits up to 10000 ms (10 s) for the shutdown event before each run; a set
                     // event ends the loop without running. After a failure this wait is skipped,
-                    // so the retry follows only the 500 passed to Module1.buf.
+                    // so the retry follows only the 500 passed to Module1.LSM_SleepMilliSeconds.
                     stop = this.m_shutdownEvent.WaitOne(10000, true);
                     if ((stop == expected))
                     {
@@ -189,7 +194,7 @@ namespace BackupBoxService
                     break;
                 }
 
-                Module1.buf(500);
+                Module1.LSM_SleepMilliSeconds(500);
             }
         }
 
@@ -241,7 +246,7 @@ namespace BackupBoxService
         {
             if (Module1.g_pLSOwner != default(TLSOwner *))
             {
-                Module1.bsu(Module1.g_pLSOwner);
+                Module1.ReleaseLSObjRef(Module1.g_pLSOwner);
             }
 
             Module1.g_pLSOwner = default(TLSOwner *);

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Security.Principal;
+using BackupBoxServicex64;
 
 
 
@@ -1593,16 +1594,16 @@ namespace BackupBox
         [return: MarshalAs(UnmanagedType.U1, SizeConst = 1)]
         public bool OnFacebook()
         {
-            bool result = Module1.OpenLink(m_pLSOwner, Module1.XLS_TXT_FACEBOOKLINK(m_pLSOwner), false);
-            Module1.Sleep(100U);
+            bool result = Module1.LSM_OpenURL(m_pLSOwner, Module1.XLS_TXT_FACEBOOKLINK(m_pLSOwner), false);
+            Module1.LSM_SleepMilliSeconds(100U);
             return result;
         }
 
         [return: MarshalAs(UnmanagedType.U1, SizeConst = 1)]
         public bool OnTwitter()
         {
-            bool result = Module1.OpenLink(m_pLSOwner, Module1.XLS_TXT_TWITTERLINK(m_pLSOwner), false);
-            Module1.Sleep(100U);
+            bool result = Module1.LSM_OpenURL(m_pLSOwner, Module1.XLS_TXT_TWITTERLINK(m_pLSOwner), false);
+            Module1.LSM_SleepMilliSeconds(100U);
             return result;
         }
 
@@ -1615,7 +1616,7 @@ namespace BackupBox
         [return: MarshalAs(UnmanagedType.U1, SizeConst = 1)]
         public bool OnHelp()
         {
-            return Module1.OpenLink(m_pLSOwner, Module1.XLS_PROGRAM_INFO_URL(m_pLSOwner, 0L), true);
+            return Module1.LSM_OpenURL(m_pLSOwner, Module1.XLS_PROGRAM_INFO_URL(m_pLSOwner, 0L), true);
         }
 
         [return: MarshalAs(UnmanagedType.U1, SizeConst = 1)]
@@ -1857,7 +1858,7 @@ namespace BackupBox
             try
             {
                 BackupTray.Icon = icon;
-                Module1.Sleep(100U);
+                Module1.LSM_SleepMilliSeconds(100U);
                 result = true;
             }
             catch
@@ -2176,7 +2177,7 @@ namespace BackupBox
             }
             catch
             {
-                Module1.Sleep(100U);
+                Module1.LSM_SleepMilliSeconds(100U);
             }
         }
 
@@ -2304,12 +2305,12 @@ namespace BackupBox
 
         private unsafe void btnChkUpdate_Click(object sender, EventArgs e)
         {
-            Module1.CheckForUpdate(m_pBackupBox, true);
+            Module1.CheckForUpdates(m_pBackupBox, true);
         }
 
         private unsafe void tbbtnSupport_Click(object sender, EventArgs e)
         {
-            Module1.OpenLink(m_pLSOwner, Module1.XLS_MAIL_Support(m_pLSOwner, 0L), false);
+            Module1.LSM_OpenURL(m_pLSOwner, Module1.XLS_MAIL_Support(m_pLSOwner, 0L), false);
         }
 
         private void TfrmBackupBox_FormClosing(object sender, FormClosingEventArgs e)
@@ -2353,7 +2354,7 @@ namespace BackupBox
         private void contextMenuStripTray_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             contextMenuStripTray.Close();
-            Module1.Sleep(100U);
+            Module1.LSM_SleepMilliSeconds(100U);
             if (e is not null)
             {
                 if (e.ClickedItem is not null && e.ClickedItem.Text == toolStripMenuItemClose.Text)
@@ -2367,6 +2368,7 @@ namespace BackupBox
                 }
                 else if (e.ClickedItem is not null && e.ClickedItem.Text == toolStripMenuItemOpen.Text)
                 {
+                    Show();
                     WindowState = FormWindowState.Normal;
                 }
             }
@@ -2443,7 +2445,7 @@ namespace BackupBox
         private void contextMenuStripTray_MouseLeave(object sender, EventArgs e)
         {
             contextMenuStripTray.Close();
-            Module1.Sleep(100U);
+            Module1.LSM_SleepMilliSeconds(100U);
         }
 
         private void tmrOnNotify_Tick(object sender, EventArgs e)
@@ -2497,8 +2499,8 @@ namespace BackupBox
 
         private unsafe void btnNews_Click(object sender, EventArgs e)
         {
-            Module1.OpenLink(m_pLSOwner, Module1.XLS_TXT_NEWSLETTERLINK(m_pLSOwner), false);
-            Module1.Sleep(100U);
+            Module1.LSM_OpenURL(m_pLSOwner, Module1.XLS_TXT_NEWSLETTERLINK(m_pLSOwner), false);
+            Module1.LSM_SleepMilliSeconds(100U);
         }
 
         private unsafe void tvLogJobs_DoubleClick(object sender, EventArgs e)
@@ -2518,7 +2520,7 @@ namespace BackupBox
                     tvLogJobs.Enabled = false;
                     tvLogJobs.BackColor = SystemColors.ButtonFace;
                     Application.DoEvents();
-                    Module1.Sleep(1000U);
+                    Module1.LSM_SleepMilliSeconds(1000U);
                     Module1.LoadLog(m_pBackupBox, ptr, selectedNode);
                     tvLogJobs.Enabled = true;
                     tvLogJobs.BackColor = SystemColors.Window;
@@ -2617,7 +2619,7 @@ namespace BackupBox
                             }
                             if (pictureBoxFirstCallSrc.Visible)
                             {
-                                Module1.Sleep(500U);
+                                Module1.LSM_SleepMilliSeconds(500U);
                             }
                         }
                         if (m_bpictureBoxFirstCallTrg)
@@ -2632,7 +2634,7 @@ namespace BackupBox
                             }
                             if (pictureBoxFirstCallTrg.Visible)
                             {
-                                Module1.Sleep(500U);
+                                Module1.LSM_SleepMilliSeconds(500U);
                             }
                         }
                     }

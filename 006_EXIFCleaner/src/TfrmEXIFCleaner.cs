@@ -78,20 +78,9 @@ namespace EXIFCleaner
         {
             if (lvImages != null)
                 Module1.ClearImageList(lvImages);
-            Module1.LSM_DeAllocMemory(m_pProductID);
-            m_pProductID = null;
-            Module1.LSM_DeAllocMemory(m_pUsrNam);
-            m_pUsrNam = null;
             Module1.LSStringListDispose(m_pLSDragList);
             m_pLSDragList = null;
-            Module1.ReleaseLSObjRef(m_pLSOwner);
-            m_pLSOwner = null;
-            Module1.ssc(m_pLSFile);
-            m_pLSFile = null;
-            Module1.delete(m_pLSUserConfig, 736UL);
-            m_pLSUserConfig = null;
-            Module1.delete(m_pLSSkin, 200UL);
-            m_pLSSkin = null;
+            Module1.ReleaseFormRecords(ref m_pProductID, ref m_pUsrNam, ref m_pLSOwner, ref m_pLSFile, ref m_pLSUserConfig, ref m_pLSSkin);
             components?.Dispose();
         }
 

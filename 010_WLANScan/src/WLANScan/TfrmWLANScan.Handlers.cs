@@ -59,20 +59,9 @@ namespace WLANScan
                 Module1.ClearWLANTree(this.tvWLANScan);
                 Module1.ClearWLANTree(this.tvWLANScan2);
             }
-            Module1.LSM_DeAllocMemory(this.m_pProductID);
-            this.m_pProductID = null;
-            Module1.LSM_DeAllocMemory(this.m_pUsrNam);
-            this.m_pUsrNam = null;
             Module1.LSStringListDispose(this.m_pLSDragList);
             this.m_pLSDragList = null;
-            Module1.ReleaseLSObjRef(this.m_pLSOwner);
-            this.m_pLSOwner = null;
-            Module1.ssc(this.m_pLSFile);
-            this.m_pLSFile = null;
-            Module1.delete(this.m_pLSUserConfig, 736UL);
-            this.m_pLSUserConfig = null;
-            Module1.delete(this.m_pLSSkin, 200UL);
-            this.m_pLSSkin = null;
+            Module1.ReleaseFormRecords(ref this.m_pProductID, ref this.m_pUsrNam, ref this.m_pLSOwner, ref this.m_pLSFile, ref this.m_pLSUserConfig, ref this.m_pLSSkin);
             this.components?.Dispose();
         }
 
