@@ -12,6 +12,7 @@ public unsafe struct TLSOwner
     [FieldOffset(4)] public sbyte bGlobalAbort;
     [FieldOffset(0x1c)] public HWND__* hWndParent;
     [FieldOffset(0x24)] public HWND__* hWndOldAltGauge;
+    [FieldOffset(0x2c)] public sbyte bBuildAltGauge;
     [FieldOffset(0x48)] public sbyte bNoAutoUpdateCheck;
     /// <summary>The homepage a null link opens.</summary>
     [FieldOffset(0x50)] public sbyte* pHomepage;

@@ -201,4 +201,33 @@ internal unsafe partial class Module1
         delete(pLSSkin, 200UL);
         pLSSkin = null;
     }
+
+    internal static uint strlen(sbyte* s)
+    {
+        uint n = 0;
+        while (s[n] != 0)
+            n++;
+        return n;
+    }
+
+    internal static sbyte* strcpy(sbyte* dst, sbyte* src)
+    {
+        memcpy(dst, src, strlen(src) + 1);
+        return dst;
+    }
+
+    internal static void* memcpy(void* dst, void* src, uint count) => memmove(dst, src, count);
+
+    internal static void* memset(void* dst, int value, uint count)
+    {
+        for (uint i = 0; i < count; i++)
+            ((byte*)dst)[i] = (byte)value;
+        return dst;
+    }
+
+    /// <summary>Compares two strings without regard to case.</summary>
+    internal static int _stricmp(sbyte* a, sbyte* b)
+    {
+        return string.Compare(new string(a), new string(b), StringComparison.OrdinalIgnoreCase);
+    }
 }

@@ -18,6 +18,9 @@ public static class ServiceManager
 
     public static bool Installed => File.Exists(ServiceProgram);
 
+    /// <summary>Whether a service's program lies beside the program (CryptBox's crypt service never does).</summary>
+    public static bool IsInstalled(string program) => File.Exists(Path.Combine(Path.GetDirectoryName(ServiceProgram), program));
+
     private static int ProcessId => File.Exists(LockFile) && int.TryParse(File.ReadAllText(LockFile).Trim(), out int pid) ? pid : 0;
 
     public static bool Running => ProcessId > 0 && Directory.Exists("/proc/" + ProcessId);

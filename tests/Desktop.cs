@@ -25,14 +25,15 @@ namespace Tests
             return File.ReadAllLines(log);
         }
 
-        /// <summary>Runs <paramref name="action"/>, closing each modal message box it opens; returns its result.</summary>
-        public static T Answering<T>(Func<T> action)
+        /// <summary>Runs <paramref name="action"/>, closing each modal form it opens that <paramref name="answer"/> does not answer; returns its result.</summary>
+        public static T Answering<T>(Func<T> action, Func<Form, bool> answer = null)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    form.Close();
+                    if (answer == null || !answer(form))
+                        form.Close();
             };
             timer.Start();
             try
@@ -43,6 +44,24 @@ namespace Tests
             {
                 timer.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Runs <paramref name="action"/>, typing one answer into each input dialog it opens (OK),
+        /// in order, and closing each message box; returns its result.
+        /// </summary>
+        public static T Typing<T>(Func<T> action, params string[] answers)
+        {
+            var queue = new System.Collections.Generic.Queue<string>(answers);
+            return Answering(() => action(), form =>
+            {
+                var input = form.Controls.OfType<TextBox>().FirstOrDefault();
+                if (input == null || queue.Count == 0)
+                    return false;
+                input.Text = queue.Dequeue();
+                ((Button)form.AcceptButton).PerformClick();
+                return true;
+            });
         }
     }
 }

@@ -21,14 +21,19 @@ public struct TBackupJobList
     [FieldOffset(516)] public int dwMaxP;
 }
 
-/// <summary>The tools record that carries out a job's actions: the program's record (its
-/// "job done" byte) and the progress record of the running job.</summary>
+/// <summary>The tools record: for BackupBox it carries out a job's actions (the program's record,
+/// its "job done" byte, and the progress record of the running job); for CryptBox it holds the
+/// files copied or cut for pasting.</summary>
 [StructLayout(LayoutKind.Sequential)]
 public unsafe struct TZenritorTools
 {
     public TBackupBox* pBox;
     public TBackupJobList* pProgress;
     public int bRunning;
+    public TLSStringList* pClipFiles;
+    public int bClipCut;
+
+    public bool GetClipIsFull() => pClipFiles != null && pClipFiles->List.dwCount > 0;
 }
 
 internal unsafe partial class Module1

@@ -1,13 +1,16 @@
 using System;
 using System.Windows.Forms;
 
+// CryptBox's own filter: in its program's namespace, beside BackupBox's namesake.
+namespace CryptBox
+{
 public class LSPreMessage : IMessageFilter, IDisposable
 {
     unsafe private TLSOwner* m_pLSOwner;
     private CryptBox.TfrmCryptBox m_pOwner;
 
     /// <summary>
-    /// A non-null owner is passed to bxq on construction and to bxr on dispose, so each filter
+    /// A non-null owner is passed to LockLSObjRef on construction and to ReleaseLSObjRef on dispose, so each filter
     /// pairs one acquire with one release.
     /// </summary>
     public unsafe LSPreMessage(TLSOwner* pLSOwner, CryptBox.TfrmCryptBox pOwner)
@@ -15,7 +18,7 @@ public class LSPreMessage : IMessageFilter, IDisposable
         m_pLSOwner = pLSOwner;
         if(m_pLSOwner != null)
         {
-            Module1.bxq(m_pLSOwner);
+            Module1.LockLSObjRef(m_pLSOwner);
         }
         m_pOwner = pOwner;
     }
@@ -24,7 +27,7 @@ public class LSPreMessage : IMessageFilter, IDisposable
     {
         if(m_pLSOwner != null)
         {
-            Module1.bxr(m_pLSOwner);
+            Module1.ReleaseLSObjRef(m_pLSOwner);
         }
 
         m_pLSOwner = null;
@@ -61,4 +64,5 @@ public class LSPreMessage : IMessageFilter, IDisposable
         GC.SuppressFinalize(this);
     }
 
+}
 }

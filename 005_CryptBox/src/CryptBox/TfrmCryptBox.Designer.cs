@@ -4,6 +4,7 @@ namespace CryptBox {
     using System.Drawing;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
+    using static Module1;
     
     
     public partial class TfrmCryptBox : Form {
@@ -859,7 +860,7 @@ namespace CryptBox {
             if (pStr==null||iMaxLen==0) {
                 return sText;
             }
-            var pText=(sbyte*)LSAlloc(strlen(pStr)+1);
+            var pText=(sbyte*)LSM_GetMemAndClear(strlen(pStr)+1);
             if (pText!=null) {
                 strcpy(pText, pStr);
                 if (strlen(pText)>iMaxLen) {
@@ -867,7 +868,7 @@ namespace CryptBox {
                 }
                 sText=new string(pText);
                 if (pText!=null) {
-                    LSFree((void*)pText);
+                    LSM_DeAllocMemory((void*)pText);
                 }
                 pText=null;
             }
@@ -1120,8 +1121,8 @@ namespace CryptBox {
         public unsafe bool OnFacebook() {
             bool bSuccess=true;
             
-            bSuccess=LSAPI_CallURL(m_pLSOwner, XLS_TXT_FACEBOOKLINK(m_pLSOwner), false);
-            LSSleep(100);
+            bSuccess=LSM_OpenURL(m_pLSOwner, XLS_TXT_FACEBOOKLINK(m_pLSOwner), false);
+            LSM_SleepMilliSeconds(100);
             return bSuccess;
         }
 
@@ -1129,8 +1130,8 @@ namespace CryptBox {
         public unsafe bool OnTwitter() {
             bool bSuccess=true;
 
-            bSuccess=LSAPI_CallURL(m_pLSOwner, XLS_TXT_TWITTERLINK(m_pLSOwner), false);
-            LSSleep(100);
+            bSuccess=LSM_OpenURL(m_pLSOwner, XLS_TXT_TWITTERLINK(m_pLSOwner), false);
+            LSM_SleepMilliSeconds(100);
             return bSuccess;
         }
         
@@ -1139,7 +1140,7 @@ namespace CryptBox {
             bool bSuccess=true;
             
             if ((m_pLSUserConfig->dwFlags&1)!=0) {
-                bSuccess=LSAPI_CallURL(m_pLSOwner, null, true);
+                bSuccess=LSM_OpenURL(m_pLSOwner, null, true);
             }
             return bSuccess;
         }
@@ -1149,14 +1150,14 @@ namespace CryptBox {
             bool bSuccess=true;
             bool bOK;
             
-            bSuccess=DoManageReg(m_pLSOwner, false, true);
-            if (!m_pCryptBox->bUseRestCrypt&&LSAPI_IsElevated(m_pLSOwner)) {
+            bSuccess=ShowRegistration(m_pLSOwner, 0, true);
+            if (!m_pCryptBox->bUseRestCrypt&&CanRunElevated(m_pLSOwner)) {
                 bOK=true;
             } else {
                 bOK=false;
             }
             tbbtnRunAsAdmin.Visible=bOK;
-            if (m_pCryptBox->bUseRestCrypt&&LSAPI_IsElevated(m_pLSOwner)) {
+            if (m_pCryptBox->bUseRestCrypt&&CanRunElevated(m_pLSOwner)) {
                 bOK=true;
             } else {
                 bOK=false;
@@ -1169,7 +1170,7 @@ namespace CryptBox {
             }
             btnReg.Visible=bOK;
             if (m_pLSOwner!=null) {
-                if (m_pLSOwner->bCopySkinMode==0&&(m_pCryptBox->LSLinkValues.pHTTPFiles+1)->bCheckProgVersion!=0) {
+                if (m_pLSOwner->bNoAutoUpdateCheck==0&&(m_pCryptBox->LSLinkValues.pHTTPFiles+1)->bCheckProgVersion!=0) {
                     bOK=true;
                 } else {
                     bOK=false;
@@ -1188,7 +1189,7 @@ namespace CryptBox {
         public unsafe bool OnAbout() {
             bool bSuccess=true;
             
-            bSuccess=LSAboutBox(m_pLSOwner, 0, XLS_TXT_BZN_CRYPTBOX(m_pLSOwner), false);
+            bSuccess=ShowAboutDialog(m_pLSOwner, 0, XLS_TXT_BZN_CRYPTBOX(m_pLSOwner), false);
             return bSuccess;
         }
         
@@ -1196,7 +1197,7 @@ namespace CryptBox {
         public unsafe bool OnHelp() {
             bool bSuccess=true;
             
-            bSuccess=LSAPI_CallURL(m_pLSOwner, XLS_PROGRAM_INFO_URL(m_pLSOwner, 0), true);
+            bSuccess=LSM_OpenURL(m_pLSOwner, XLS_PROGRAM_INFO_URL(m_pLSOwner, 0), true);
             return bSuccess;
         }
 
@@ -1460,7 +1461,7 @@ namespace CryptBox {
 
         private void contextMenuStripCryptBox_ItemClicked(object sender, ToolStripItemClickedEventArgs e) {
             contextMenuStripCryptBox.Close();
-            LSSleep(100);
+            LSM_SleepMilliSeconds(100);
             if (e!=null&&e.ClickedItem!=null&&e.ClickedItem.Text==toolStripMenuItemCopy.Text) {
                 toolStripButtonCopy_Click(sender, e);
             }
@@ -1521,7 +1522,7 @@ namespace CryptBox {
 
         private unsafe void contextMenuStripTray_ItemClicked(object sender, ToolStripItemClickedEventArgs e) {
             contextMenuStripTray.Close();
-            LSSleep(100);
+            LSM_SleepMilliSeconds(100);
             if (e!=null && e.ClickedItem!=null && e.ClickedItem.Text==toolStripMenuItemClose.Text) {
                 btnClose_Click(sender, null);
             }
@@ -1535,11 +1536,11 @@ namespace CryptBox {
                     progressBar.Minimum=0;
                     progressBar.Step=10;
                     progressBar.Value=50;
-                    LSSleep(1000);
+                    LSM_SleepMilliSeconds(1000);
                     progressBar.Value=70;
                     DoSetRegDefaults(m_pLSOwner);
                     progressBar.Value=progressBar.Maximum;
-                    LSSleep(1000);
+                    LSM_SleepMilliSeconds(1000);
                     progressBar.Value=0;
                 }
                 btnClose_Click(sender, null);
@@ -1569,11 +1570,11 @@ namespace CryptBox {
         }
 
         private unsafe void btnChkUpdate_Click(object sender, EventArgs e) {
-            DoChkUpdate(m_pCryptBox, true);
+            CheckForUpdates(m_pCryptBox, true);
         }
 
         private unsafe void tbbtnSupport_Click(object sender, EventArgs e) {
-            LSAPI_CallURL(m_pLSOwner, XLS_MAIL_Support(m_pLSOwner, 0), false);
+            LSM_OpenURL(m_pLSOwner, XLS_MAIL_Support(m_pLSOwner, 0), false);
         }
 
         private void toolStripButtonClose2_Click(object sender, EventArgs e) {
@@ -1610,12 +1611,12 @@ namespace CryptBox {
 
         private void contextMenuStripCryptBox_MouseLeave(object sender, EventArgs e) {
             contextMenuStripCryptBox.Close();
-            LSSleep(100);
+            LSM_SleepMilliSeconds(100);
         }
 
         private void contextMenuStripTray_MouseLeave(object sender, EventArgs e) {
             contextMenuStripTray.Close();
-            LSSleep(100);
+            LSM_SleepMilliSeconds(100);
         }
         
         private void tmrOnNotify_Tick(object sender, EventArgs e) {
@@ -1665,7 +1666,7 @@ namespace CryptBox {
                     m_pLSOwner->bGlobalAbort=1;
                 }
                 Application.DoEvents();
-                LSSleep(1000);
+                LSM_SleepMilliSeconds(1000);
             }
         }
         
@@ -1695,8 +1696,8 @@ namespace CryptBox {
         }
 
         private unsafe void btnNews_Click(object sender, EventArgs e) {
-            LSAPI_CallURL(m_pLSOwner, XLS_TXT_NEWSLETTERLINK(m_pLSOwner), false);
-            LSSleep(100);
+            LSM_OpenURL(m_pLSOwner, XLS_TXT_NEWSLETTERLINK(m_pLSOwner), false);
+            LSM_SleepMilliSeconds(100);
         }
 
         private void toolStrip_MouseDoubleClick(object sender, MouseEventArgs e) {

@@ -1,0 +1,197 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using CryptBox;
+using Xunit;
+
+namespace Tests
+{
+    public unsafe class CryptBoxTests : IDisposable
+    {
+        private readonly string m_Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cryptbox-" + Guid.NewGuid())).FullName;
+        private readonly TCryptBox* m_pCryptBox;
+        private readonly TfrmCryptBox m_Form;
+
+        public CryptBoxTests()
+        {
+            // CryptBox's data folder (key, settings, the box) lies in the scratch folder.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_Dir, "config"));
+            Directory.CreateDirectory(Path.Combine(Module1.CryptBoxRoot(), "Docs", "Old"));
+            Directory.CreateDirectory(Path.Combine(Module1.CryptBoxRoot(), "Photos"));
+            // As the program's start does it.
+            var owner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
+            m_pCryptBox = (TCryptBox*)Module1.LSM_GetMemAndClear((ulong)sizeof(TCryptBox));
+            m_pCryptBox->LSLinkValues.pHTTPFiles = (TLSHTTPFile*)Module1.LSM_GetMemAndClear(2 * (ulong)sizeof(TLSHTTPFile));
+            Module1.InitCryptOptions(&m_pCryptBox->CryptOptions);
+            m_Form = new TfrmCryptBox
+            {
+                m_pLSOwner = owner,
+                m_pCryptBox = m_pCryptBox,
+                m_pZenritorTools = (TZenritorTools*)Module1.LSM_GetMemAndClear((ulong)sizeof(TZenritorTools)),
+                m_pDeviceKey = (LS_DEVICE_KEY_TAG*)Module1.LSM_GetMemAndClear((ulong)sizeof(LS_DEVICE_KEY_TAG)),
+                m_pLSUserConfig = Module1.InitUserConfig((TLSUserConfig*)Module1.LSM_GetMemAndClear(736)),
+                m_pLSSkin = Module1.InitSkin((TLSSkin*)Module1.LSM_GetMemAndClear(200), false),
+                m_pProductID = (sbyte*)Marshal.StringToHGlobalAnsi("CryptBox"),
+            };
+            Assert.True(m_Form.LSInitializeComponent());
+            m_Form.Show();
+            // The first start sets the passphrase.
+            Assert.True(Desktop.Typing(() => m_Form.OnStartUpTimer(), "first secret"));
+        }
+
+        public void Dispose()
+        {
+            m_Form.Close();
+            m_Form.Dispose();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+            Directory.Delete(m_Dir, true);
+        }
+
+        private TreeView Tree => FormDriver.Field<TreeView>(m_Form, "tvCryptBox");
+        private ListView List => FormDriver.Field<ListView>(m_Form, "lvCryptBox");
+        private string[] Listed => List.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+
+        private string Box(params string[] parts) => Path.Combine(new[] { Module1.CryptBoxRoot() }.Concat(parts).ToArray());
+
+        private void Open(string folder) => Tree.SelectedNode = Tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == folder);
+
+        private void Select(string name)
+        {
+            List.SelectedItems.Clear();
+            List.Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
+        }
+
+        private bool Lock()
+        {
+            FormDriver.Click(m_Form, "toolStripButtonLockAllTV_Click");
+            return m_Form.m_SessionKeyValid;
+        }
+
+        private bool Unlock(string passphrase) => Desktop.Typing(() => m_Form.DoLSUpdate(false), passphrase);
+
+        /// <summary>Adds files as the add buttons do once a file is chosen.</summary>
+        private void Add(params string[] files) => Assert.True((bool)FormDriver.Call(m_Form, "StoreInBox", files, m_Form.m_pCurPath == null ? null : new string(m_Form.m_pCurPath)) && (bool)FormDriver.Call(m_Form, "RefreshBox"));
+
+        [Fact]
+        public void TheBoxUnlocksWithItsPassphraseOnlyAndShowsItsFolders()
+        {
+            Assert.Equal(new[] { "Docs", "Photos" }, Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Docs", "Photos" }, Listed);
+            Open("Docs");
+            Assert.Equal(new[] { "Old" }, Listed);
+            Assert.False(Lock());
+            Assert.Empty(Tree.Nodes);
+            Assert.Empty(List.Items);
+            Assert.False(Unlock("wrong"));
+            Assert.Empty(Tree.Nodes);
+            Assert.True(Unlock("first secret"));
+            Assert.Equal(2, Tree.Nodes[0].Nodes.Count);
+        }
+
+        [Fact]
+        public void ChangedPassphraseUnlocksAndTheOldOneNoLonger()
+        {
+            Assert.True(Desktop.Typing(() => m_Form.LSAPI_ChangeProductPassPhrase(m_Form.m_pLSOwner, 4, m_Form.m_pProductID, false, 0, 0), "first secret", "second secret"));
+            Lock();
+            Assert.False(Unlock("first secret"));
+            Assert.True(Unlock("second secret"));
+            Assert.False(Desktop.Typing(() => m_Form.LSAPI_ChangeProductPassPhrase(m_Form.m_pLSOwner, 4, m_Form.m_pProductID, false, 0, 0), "first secret"));
+        }
+
+        [Fact]
+        public void AnotherBoxFolderIsShownAndColumnClicksSort()
+        {
+            string other = Directory.CreateDirectory(Path.Combine(m_Dir, "other", "Music")).Parent.FullName;
+            Directory.CreateDirectory(Path.Combine(other, "Archive"));
+            File.WriteAllText(Path.Combine(other, "z.txt"), "");
+            Assert.True((bool)FormDriver.Call(m_Form, "ChangeBoxFolder", other));
+            Assert.Equal("other", Tree.Nodes[0].Text);
+            FormDriver.Call(m_Form, "lvCryptBox_ColumnClick", List, new ColumnClickEventArgs(0));
+            Assert.Equal(new[] { "Archive", "Music", "z.txt" }, Listed);
+            FormDriver.Call(m_Form, "lvCryptBox_ColumnClick", List, new ColumnClickEventArgs(0));
+            Assert.Equal(new[] { "z.txt", "Music", "Archive" }, Listed);
+            // Reset goes back to the default box.
+            FormDriver.Click(m_Form, "toolStripButtonReset_Click");
+            Assert.Equal("Box", Tree.Nodes[0].Text);
+        }
+
+        [Fact]
+        public void MinimizeHidesToTheTrayAndAnotherStartBringsItBack()
+        {
+            FormDriver.Click(m_Form, "btnMinimize_Click");
+            Assert.False(m_Form.Visible);
+            using (var filter = new LSMessageFilter(m_Form.m_pLSOwner, m_Form))
+            {
+                var message = Message.Create(m_Form.Handle, 2035, IntPtr.Zero, IntPtr.Zero);
+                Assert.True(filter.PreFilterMessage(ref message));
+            }
+            Assert.True(m_Form.Visible);
+            // The crypt service is not installed here.
+            Assert.False(m_Form.LSServiceInstalled(m_Form.m_pLSOwner));
+        }
+
+        [Fact]
+        public void AddedFilesAreStoredEncryptedAndOpenDecrypted()
+        {
+            File.WriteAllText(Path.Combine(m_Dir, "letter.txt"), "Dear diary");
+            Directory.CreateDirectory(Path.Combine(m_Dir, "album"));
+            File.WriteAllText(Path.Combine(m_Dir, "album", "photo.txt"), "a photo");
+            Open("Photos");
+            Add(Path.Combine(m_Dir, "letter.txt"), Path.Combine(m_Dir, "album"));
+            Assert.Equal(new[] { "album", "letter.txt" }, Listed.OrderBy(n => n));
+            Assert.DoesNotContain("Dear diary", Encoding.UTF8.GetString(File.ReadAllBytes(Box("Photos", "letter.txt"))));
+            Assert.DoesNotContain("a photo", Encoding.UTF8.GetString(File.ReadAllBytes(Box("Photos", "album", "photo.txt"))));
+            string log = Desktop.Record();
+            Select("letter.txt");
+            FormDriver.Call(m_Form, "lvCryptBox_DoubleClick", null, EventArgs.Empty);
+            string opened = Desktop.Wait(log, 1).Single();
+            Assert.Equal("Dear diary", File.ReadAllText(opened));
+            // A folder opens in the box.
+            Select("album");
+            FormDriver.Call(m_Form, "lvCryptBox_DoubleClick", null, EventArgs.Empty);
+            Assert.Equal(new[] { "photo.txt" }, Listed);
+        }
+
+        [Fact]
+        public void FilesAreRenamedRemovedCreatedCopiedAndMoved()
+        {
+            Open("Docs");
+            Assert.True(m_Form.DoCreateFile());
+            Assert.True(m_Form.DoCreateFolder());
+            Assert.Equal(new[] { "New file.txt", "New folder", "Old" }, Listed.OrderBy(n => n));
+            Assert.Empty(Module1.ReadDecrypted(SessionKey(), Box("Docs", "New file.txt")));
+            var item = List.Items.Cast<ListViewItem>().First(i => i.Text == "New file.txt");
+            FormDriver.Call(m_Form, "lvCryptBox_AfterLabelEdit", List, new LabelEditEventArgs(item.Index, "notes.txt"));
+            Application.DoEvents();
+            Assert.True(File.Exists(Box("Docs", "notes.txt")));
+            // Copy through the context menu, paste into another folder.
+            Select("notes.txt");
+            var menu = FormDriver.Field<ContextMenuStrip>(m_Form, "contextMenuStripCryptBox");
+            FormDriver.Call(m_Form, "contextMenuStripCryptBox_ItemClicked", menu, new ToolStripItemClickedEventArgs(FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripMenuItemCopy")));
+            Assert.True(m_Form.m_pZenritorTools->GetClipIsFull());
+            Open("Photos");
+            Assert.True(m_Form.DoPasteFile(List));
+            Assert.True(File.Exists(Box("Photos", "notes.txt")) && File.Exists(Box("Docs", "notes.txt")));
+            // Cut moves.
+            Select("notes.txt");
+            Assert.True(m_Form.DoCopyFile(List, true));
+            Open("Docs");
+            Assert.True(m_Form.DoPasteFile(List));
+            Assert.False(File.Exists(Box("Photos", "notes.txt")));
+            Assert.True(File.Exists(Box("Docs", "notes (2).txt")));
+            Select("New folder");
+            Assert.True(m_Form.DoRemoveFile(List, false));
+            Assert.False(Directory.Exists(Box("Docs", "New folder")));
+        }
+
+        private byte[] SessionKey()
+        {
+            byte[] key = new byte[32];
+            Marshal.Copy((IntPtr)m_Form.m_pDeviceKey->Key, key, 0, 32);
+            return key;
+        }
+    }
+}
