@@ -10,6 +10,8 @@ public unsafe struct TLSOwner
 {
     [FieldOffset(0)] public int dwRefCount;
     [FieldOffset(4)] public sbyte bGlobalAbort;
+    /// <summary>Bit 0: the logon dialog in its light (business) variant (FLS_ISLIGHT_LOGON).</summary>
+    [FieldOffset(8)] public uint dwFlags;
     [FieldOffset(0x1c)] public HWND__* hWndParent;
     [FieldOffset(0x24)] public HWND__* hWndOldAltGauge;
     [FieldOffset(0x2c)] public sbyte bBuildAltGauge;
@@ -50,6 +52,18 @@ public struct TLSErrorInf
 
 /// <summary>A window handle, only ever used through its pointer.</summary>
 public struct HWND__
+{
+    public int unused;
+}
+
+/// <summary>A device context handle, only ever used through its pointer.</summary>
+public struct HDC__
+{
+    public int unused;
+}
+
+/// <summary>A bitmap handle, only ever used through its pointer.</summary>
+public struct HBITMAP__
 {
     public int unused;
 }

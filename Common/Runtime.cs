@@ -42,6 +42,7 @@ namespace std
 [StructLayout(LayoutKind.Sequential, Size = 2128)] public struct TLSUpdateData { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] public struct TLSDragFiles { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] public struct tag_TLSLngFil { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] public struct TLSTools { }
 
 public enum TLSDropEffect { None = 0, Copy = 1, Move = 2, Link = 4 }
 

@@ -45,7 +45,6 @@ public unsafe struct PCrypttem
 
 [StructLayout(LayoutKind.Sequential, Size = 8)] public struct TLSCryptAPI { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] public struct TCryptBoxDrag { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] public struct TLSTools { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] public struct TShellAPI { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] public struct TZenritorDyn { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] public struct TfrmDlgProgress { }

@@ -635,7 +635,7 @@ namespace APMPGUI
             bOldGlobalAbort = m_bGlobalAbort;
 
             this.TopMost = bTopMostActive;
-            Module1.sth(50);
+            Module1.LSM_SleepMilliSeconds(50);
             m_bGlobalAbort = bOldGlobalAbort;
 
             bRetVal = true;
@@ -675,18 +675,18 @@ namespace APMPGUI
             if (m_pPrePassword != null)
             {
                 Module1.memset((void *)m_pPrePassword, 0, 257);
-                Module1.srx((void *)m_pPrePassword);
+                Module1.LSM_DeAllocMemory((void *)m_pPrePassword);
                 m_pPrePassword = null;
             }
             if (m_pCacheSCardPass != null)
             {
                 Module1.memset((void *)m_pCacheSCardPass, 0, 257);
-                Module1.srx((void *)m_pCacheSCardPass);
+                Module1.LSM_DeAllocMemory((void *)m_pCacheSCardPass);
                 m_pCacheSCardPass = null;
             }
             if (m_pCacheFileID != null)
             {
-                Module1.srx((void *)m_pCacheFileID);
+                Module1.LSM_DeAllocMemory((void *)m_pCacheFileID);
             }
             m_pCacheFileID = null;
             m_dwCacheSCardATR = 0;
@@ -694,7 +694,7 @@ namespace APMPGUI
             m_dwCacheSCardType = 4;
             if (m_pCacheSCardATR != null)
             {
-                Module1.srx((void *)m_pCacheSCardATR);
+                Module1.LSM_DeAllocMemory((void *)m_pCacheSCardATR);
             }
             m_pCacheSCardATR = null;
 
@@ -883,7 +883,7 @@ namespace APMPGUI
                     break;
                 }
                 backgroundWorker.ReportProgress(0);
-                Module1.sth(100);
+                Module1.LSM_SleepMilliSeconds(100);
             }
             m_bUpdateThreadRun = false;
         }
@@ -910,7 +910,7 @@ namespace APMPGUI
                 uint dwRetryCount = 20;
                 while ((m_bUpdateThreadRun == true) && (dwRetryCount > 0))
                 {
-                    Module1.sth(50);
+                    Module1.LSM_SleepMilliSeconds(50);
                     if (dwRetryCount > 0)
                     {
                         dwRetryCount--;
@@ -925,7 +925,7 @@ namespace APMPGUI
             btnShutdown.Enabled = false;
             m_bShutdown = true;
             m_bGlobalAbort = true;
-            Module1.sth(50);
+            Module1.LSM_SleepMilliSeconds(50);
         }
         /// <summary>
         /// The timer is stopped while it runs so ticks cannot overlap, and it is restarted at the
@@ -959,7 +959,7 @@ namespace APMPGUI
                         */
                         var bOldTopMost = TopMost;
                         TopMost = true;
-                        Module1.sth(50);
+                        Module1.LSM_SleepMilliSeconds(50);
                         Module1.stg(null, 0, 0);
                         m_bTopMostAfterSceenS = false;
                         TopMost = bOldTopMost;
