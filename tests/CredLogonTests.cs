@@ -109,6 +109,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheScreenSaverTimerBringsTheDialogBackToTheTopAfterTheScreenSaver()
+        {
+            string saver = Path.Combine(m_Dir, "screensaver");
+            File.WriteAllText(saver, "");
+            Environment.SetEnvironmentVariable("LS_SCREENSAVER_FILE", saver);
+            FormDriver.Call(m_Dlg, "tmrScrSaver_Tick", m_Dlg, EventArgs.Empty);
+            Assert.True(m_Dlg.m_bTopMostAfterSceenS);
+            Assert.Equal(50u, m_Dlg.m_dwScreenTO);
+            File.Delete(saver);
+            FormDriver.Call(m_Dlg, "tmrScrSaver_Tick", m_Dlg, EventArgs.Empty);
+            Assert.False(m_Dlg.m_bTopMostAfterSceenS);
+            Assert.Equal(49u, m_Dlg.m_dwScreenTO);
+            Environment.SetEnvironmentVariable("LS_SCREENSAVER_FILE", null);
+        }
+
+        [Fact]
         public void TheReaderSeesACardOnlyWhileOneIsInserted()
         {
             Assert.False(GUIDlgCredLogon.IsCardInsert(m_Dlg));

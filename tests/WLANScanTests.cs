@@ -160,6 +160,24 @@ namespace Tests
         }
 
         [Fact]
+        public void TheUpdateCheckTellsOfANewerVersionOnly()
+        {
+            string newest = Path.Combine(m_Dir, "newest");
+            Environment.SetEnvironmentVariable("LS_UPDATE_URL", new Uri(newest).AbsoluteUri);
+            try
+            {
+                File.WriteAllText(newest, "99.0.0.0");
+                Assert.True(Desktop.Answering(() => Module1.CheckForUpdates(m_pWLANScan, true)));
+                File.WriteAllText(newest, "0.0.0.1");
+                Assert.False(Desktop.Answering(() => Module1.CheckForUpdates(m_pWLANScan, true)));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LS_UPDATE_URL", null);
+            }
+        }
+
+        [Fact]
         public void UpdateButtonRescans()
         {
             Scan();
