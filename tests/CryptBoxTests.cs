@@ -113,6 +113,12 @@ namespace Tests
             Assert.Equal(new[] { "Archive", "Music", "z.txt" }, Listed);
             FormDriver.Call(m_Form, "lvCryptBox_ColumnClick", List, new ColumnClickEventArgs(0));
             Assert.Equal(new[] { "z.txt", "Music", "Archive" }, Listed);
+            // The size column sorts by number: 9 B before 10 B.
+            File.WriteAllText(Path.Combine(other, "a.txt"), new string('x', 30));
+            File.WriteAllText(Path.Combine(other, "b.txt"), new string('x', 29));
+            Assert.True((bool)FormDriver.Call(m_Form, "RefreshBox"));
+            FormDriver.Call(m_Form, "lvCryptBox_ColumnClick", List, new ColumnClickEventArgs(3));
+            Assert.Equal(new[] { "z.txt", "b.txt", "a.txt" }, Listed.Where(n => n.EndsWith(".txt")));
             // Reset goes back to the default box.
             FormDriver.Click(m_Form, "toolStripButtonReset_Click");
             Assert.Equal("Box", Tree.Nodes[0].Text);
