@@ -34,6 +34,7 @@ internal unsafe partial class Module1
     /// <summary>The program's pages: 0 its information page, 1 its privacy statement.</summary>
     internal static sbyte* XLS_PROGRAM_INFO_URL(TLSOwner* pLSOwner, long dwPage) => XlsText(dwPage == 0 ? "PROGRAM_INFO_URL" : "PROGRAM_INFO_URL_" + dwPage);
     internal static sbyte* XLS_MAIL_Support(TLSOwner* pLSOwner, long dwOption) => XlsText("MAIL_Support");
+    internal static sbyte* XLS_TXT_BALLOONTIP_TEXT(TLSOwner* pLSOwner) => XlsText("TXT_BALLOONTIP_TEXT");
 
     /// <summary>
     /// Hands a link, mail address or file to the desktop as the shell would; a null link opens the
@@ -66,6 +67,50 @@ internal unsafe partial class Module1
         {
             return false;
         }
+    }
+
+    /// <summary>The owner record a program's start hands its form: one reference taken, the homepage set.</summary>
+    internal static TLSOwner* NewLSOwner()
+    {
+        var owner = LockLSObjRef((TLSOwner*)LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
+        owner->pHomepage = XLS_PROGRAM_INFO_URL(owner, 0);
+        return owner;
+    }
+
+    /// <summary>
+    /// Runs a program's window as its start does: its message filter registered, its start-up
+    /// timer started and later starts of the program answered.
+    /// </summary>
+    internal static void RunProgramForm(string program, Form form, IMessageFilter filter, Timer tmrStartUp)
+    {
+        Application.AddMessageFilter(filter);
+        tmrStartUp.Start();
+        ListenForNextInstance(program, form);
+        Application.Run(form);
+        Application.RemoveMessageFilter(filter);
+    }
+
+    /// <summary>A program's data folder under the application-data folder (made when missing).</summary>
+    internal static string ProgramFolder(string program)
+    {
+        return Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), program)).FullName;
+    }
+
+    /// <summary>A program's setting: the text of the file of that name in its data folder, or null.</summary>
+    internal static string ProgramSetting(string program, string name)
+    {
+        string file = Path.Combine(ProgramFolder(program), name);
+        return File.Exists(file) ? File.ReadAllText(file) : null;
+    }
+
+    /// <summary>Sets a program's setting; null takes it away.</summary>
+    internal static void SetProgramSetting(string program, string name, string value)
+    {
+        string file = Path.Combine(ProgramFolder(program), name);
+        if (value == null)
+            File.Delete(file);
+        else
+            File.WriteAllText(file, value);
     }
 
     /// <summary>A message box with the program's name as its title.</summary>

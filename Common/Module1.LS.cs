@@ -148,6 +148,15 @@ internal unsafe partial class Module1
         LSM_DeAllocMemory(pDragSrc);
     }
 
+    /// <summary>A native string list of the given strings, freed with LSStringListDispose.</summary>
+    internal static TLSStringList* LSStringListCreate(System.Collections.Generic.IEnumerable<string> strings)
+    {
+        var list = (TLSStringList*)LSM_GetMemAndClear((ulong)sizeof(TLSStringList));
+        foreach (string s in strings)
+            LSList_Add(&list->List, (void*)Marshal.StringToHGlobalAnsi(s));
+        return list;
+    }
+
     /// <summary>Frees a string list with its strings.</summary>
     internal static void LSStringListDispose(TLSStringList* pList)
     {

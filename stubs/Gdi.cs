@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Reflection;
 
 /// <summary>
@@ -14,7 +13,8 @@ internal unsafe partial class Module1
     private sealed class DeviceContext
     {
         public bool bScreen;
-        public Bitmap Selected;
+        public IntPtr hSelected;
+        public Bitmap Selected => hSelected == IntPtr.Zero ? null : s_Bitmaps[hSelected];
     }
 
     private static readonly Dictionary<IntPtr, DeviceContext> s_DCs = new Dictionary<IntPtr, DeviceContext>();
@@ -49,9 +49,9 @@ internal unsafe partial class Module1
     internal static void* SelectObject(HDC__* hdc, void* hObject)
     {
         DeviceContext dc = s_DCs[(IntPtr)hdc];
-        Bitmap old = dc.Selected;
-        dc.Selected = s_Bitmaps[(IntPtr)hObject];
-        return old == null ? null : (void*)s_Bitmaps.First(b => b.Value == old).Key;
+        IntPtr old = dc.hSelected;
+        dc.hSelected = (IntPtr)hObject;
+        return (void*)old;
     }
 
     /// <summary>Copies a rectangle of the screen (or of a memory context's bitmap) into a memory context's bitmap.</summary>
@@ -83,8 +83,8 @@ internal unsafe partial class Module1
             return false;
         s_Bitmaps.Remove((IntPtr)hObject);
         foreach (DeviceContext dc in s_DCs.Values)
-            if (dc.Selected == bitmap)
-                dc.Selected = null;
+            if (dc.hSelected == (IntPtr)hObject)
+                dc.hSelected = IntPtr.Zero;
         bitmap.Dispose();
         return true;
     }

@@ -1,5 +1,3 @@
-using System.IO;
-
 /// <summary>
 /// Stand-in for the installer's request that the running program close (before an update): a
 /// file named "close" in the program's data folder. Seeing it takes it away.
@@ -8,10 +6,9 @@ internal unsafe partial class Module1
 {
     internal static bool IsCloseEventSet(TLSOwner* pLSOwner, bool bOption)
     {
-        string request = Path.Combine(BackupBoxFolder(), "close");
-        if (!File.Exists(request))
+        if (ProgramSetting("BackupBox", "close") == null)
             return false;
-        File.Delete(request);
+        SetProgramSetting("BackupBox", "close", null);
         return true;
     }
 }

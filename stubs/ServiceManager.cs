@@ -12,8 +12,6 @@ public static class ServiceManager
 {
     private static string LockFile => Path.Combine(Module1.BackupBoxFolder(), "BackupBoxService.lock");
 
-    private static string AutostartFile => Path.Combine(Module1.BackupBoxFolder(), "BackupBoxService.autostart");
-
     public static string ServiceProgram => Path.Combine(Path.GetDirectoryName(typeof(ServiceManager).Assembly.Location), "BackupBoxService.exe");
 
     public static bool Installed => File.Exists(ServiceProgram);
@@ -27,14 +25,8 @@ public static class ServiceManager
 
     public static bool Autostart
     {
-        get => File.Exists(AutostartFile);
-        set
-        {
-            if (value)
-                File.WriteAllText(AutostartFile, "");
-            else
-                File.Delete(AutostartFile);
-        }
+        get => Module1.ProgramSetting("BackupBox", "BackupBoxService.autostart") != null;
+        set => Module1.SetProgramSetting("BackupBox", "BackupBoxService.autostart", value ? "" : null);
     }
 
     public static bool Start()

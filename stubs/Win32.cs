@@ -44,8 +44,7 @@ internal unsafe partial class Module1
         return (bool)post.Invoke(null, new object[] { (IntPtr)hWnd, Enum.ToObject(msgType, msg), wParam, lParam });
     }
 
-    private static string InstanceFile(string program) =>
-        Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), program, "instance");
+    private static string InstanceFile(string program) => Path.Combine(ProgramFolder(program), "instance");
 
     /// <summary>
     /// Stand-in for finding the running program's window and posting it message 2035: the
@@ -74,7 +73,6 @@ internal unsafe partial class Module1
     internal static void ListenForNextInstance(string program, Form form)
     {
         string file = InstanceFile(program);
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         File.WriteAllText(file, ((IPEndPoint)listener.LocalEndpoint).Port.ToString());

@@ -34,7 +34,7 @@ namespace Tests
         /// <summary>Starts the window, as the program's start does (again, for a restart).</summary>
         private void Start()
         {
-            var owner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
+            var owner = Module1.NewLSOwner();
             m_Form = new TfrmBackupBox
             {
                 m_pLSOwner = owner,

@@ -20,7 +20,7 @@ namespace Tests
             Module1.g_bShutdownVisible = Module1.g_bSecureIDVisible = true;
             m_Dlg = new GUIDlgCredLogon
             {
-                m_pLSOwner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner))),
+                m_pLSOwner = Module1.NewLSOwner(),
                 m_pLSUserConfig = (TLSUserConfig*)Module1.LSM_GetMemAndClear(736),
                 m_pLSSkin = (TLSSkin*)Module1.LSM_GetMemAndClear(200),
                 m_pLSScard = (TLSSCard*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSSCard)),

@@ -22,7 +22,7 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(Module1.CryptBoxRoot(), "Docs", "Old"));
             Directory.CreateDirectory(Path.Combine(Module1.CryptBoxRoot(), "Photos"));
             // As the program's start does it.
-            var owner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
+            var owner = Module1.NewLSOwner();
             m_pCryptBox = (TCryptBox*)Module1.LSM_GetMemAndClear((ulong)sizeof(TCryptBox));
             m_pCryptBox->LSLinkValues.pHTTPFiles = (TLSHTTPFile*)Module1.LSM_GetMemAndClear(2 * (ulong)sizeof(TLSHTTPFile));
             Module1.InitCryptOptions(&m_pCryptBox->CryptOptions);

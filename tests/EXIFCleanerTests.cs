@@ -25,7 +25,7 @@ namespace Tests
             File.Copy(photo, Path.Combine(m_Dir, "folder", "c.jpg"));
             File.WriteAllText(Path.Combine(m_Dir, "notes.jpg"), "no image");
             // As the program's start does it.
-            var owner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
+            var owner = Module1.NewLSOwner();
             m_pEXIFClean = (TEXIFCleaner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TEXIFCleaner));
             m_Form = new TfrmEXIFCleaner
             {

@@ -9,7 +9,7 @@ namespace Tests
         private static GUIImportSave Open()
         {
             var dlg = new GUIImportSave();
-            dlg.m_pLSOwner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
+            dlg.m_pLSOwner = Module1.NewLSOwner();
             Assert.True(dlg.LSInitializeComponent());
             dlg.Show();
             return dlg;

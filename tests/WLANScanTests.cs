@@ -22,8 +22,7 @@ namespace Tests
             Environment.SetEnvironmentVariable("WLANSCAN_NETWORKS", Path.Combine(m_Dir, "nets"));
             Environment.SetEnvironmentVariable("WLANSCAN_INTERNET_HOST", null);
             // As the program's start does it.
-            var owner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
-            owner->pHomepage = Module1.XLS_PROGRAM_INFO_URL(owner, 0);
+            var owner = Module1.NewLSOwner();
             m_pWLANScan = (TWLANScanInt*)Module1.LSM_GetMemAndClear((ulong)sizeof(TWLANScanInt));
             m_Form = new TfrmWLANScan
             {

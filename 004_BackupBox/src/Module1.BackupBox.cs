@@ -21,13 +21,9 @@ internal unsafe partial class Module1
     internal static sbyte* XLS_TXT_MANUELL_SYNC(TLSOwner* pLSOwner) => XlsText("TXT_MANUELL_SYNC");
     internal static sbyte* XLS_TXT_AUTO_SYNC(TLSOwner* pLSOwner) => XlsText("TXT_AUTO_SYNC");
     internal static sbyte* XLS_INFO_BACKUPBOX(TLSOwner* pLSOwner) => XlsText("INFO_BACKUPBOX");
-    internal static sbyte* XLS_TXT_BALLOONTIP_TEXT(TLSOwner* pLSOwner) => XlsText("TXT_BALLOONTIP_TEXT");
 
     /// <summary>BackupBox's data folder (job file, logs), shared by the window and the service.</summary>
-    internal static string BackupBoxFolder()
-    {
-        return Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BackupBox")).FullName;
-    }
+    internal static string BackupBoxFolder() => ProgramFolder("BackupBox");
 
     internal static string JobFile() => Path.Combine(BackupBoxFolder(), "BackupJobs.xml");
 
@@ -213,16 +209,9 @@ internal unsafe partial class Module1
     internal static string LogFolder() => Directory.CreateDirectory(Path.Combine(BackupBoxFolder(), "Logs")).FullName;
 
     /// <summary>Logging is on unless the flag file "logging.off" says otherwise.</summary>
-    internal static bool IsLoggingOn() => !File.Exists(Path.Combine(BackupBoxFolder(), "logging.off"));
+    internal static bool IsLoggingOn() => ProgramSetting("BackupBox", "logging.off") == null;
 
-    internal static void SetLogging(bool bOn)
-    {
-        string flag = Path.Combine(BackupBoxFolder(), "logging.off");
-        if (bOn)
-            File.Delete(flag);
-        else
-            File.WriteAllText(flag, "");
-    }
+    internal static void SetLogging(bool bOn) => SetProgramSetting("BackupBox", "logging.off", bOn ? null : "");
 
     /// <summary>Lists the logs, newest first: each a node with its file as tool tip.</summary>
     internal static void FillLogTree(TreeView tvLogJobs)

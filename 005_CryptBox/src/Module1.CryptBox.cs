@@ -18,33 +18,12 @@ internal unsafe partial class Module1
     internal static sbyte* XLS_TXT_BZN_CRYPTBOX(TLSOwner* pLSOwner) => XlsText("TXT_BZN_CRYPTBOX");
 
     /// <summary>CryptBox's data folder (key, settings).</summary>
-    internal static string CryptBoxFolder()
-    {
-        return Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CryptBox")).FullName;
-    }
-
-    internal static string CryptBoxKeyFile() => Path.Combine(CryptBoxFolder(), "key");
-
-    /// <summary>A setting of CryptBox (a file of its data folder), or null.</summary>
-    internal static string CryptBoxSetting(string name)
-    {
-        string file = Path.Combine(CryptBoxFolder(), name);
-        return File.Exists(file) ? File.ReadAllText(file) : null;
-    }
-
-    internal static void SetCryptBoxSetting(string name, string value)
-    {
-        string file = Path.Combine(CryptBoxFolder(), name);
-        if (value == null)
-            File.Delete(file);
-        else
-            File.WriteAllText(file, value);
-    }
+    internal static string CryptBoxKeyFile() => Path.Combine(ProgramFolder("CryptBox"), "key");
 
     /// <summary>The box folder: the one chosen, or "Box" in the data folder.</summary>
     internal static string CryptBoxRoot()
     {
-        return Directory.CreateDirectory(CryptBoxSetting("boxfolder") ?? Path.Combine(CryptBoxFolder(), "Box")).FullName;
+        return Directory.CreateDirectory(ProgramSetting("CryptBox", "boxfolder") ?? Path.Combine(ProgramFolder("CryptBox"), "Box")).FullName;
     }
 
     /// <summary>Asks for a passphrase; null when cancelled.</summary>

@@ -23,15 +23,6 @@ internal unsafe partial class Module1
     internal static sbyte* XLS_TXT_EXPORT_REDUCED(TLSOwner* pLSOwner) => XlsText("TXT_EXPORT_REDUCED");
     internal static sbyte* XLS_TXT_EMAIL_REDUCED(TLSOwner* pLSOwner) => XlsText("TXT_EMAIL_REDUCED");
 
-    /// <summary>A native string list of the given strings, freed with LSStringListDispose.</summary>
-    internal static TLSStringList* LSStringListCreate(IEnumerable<string> strings)
-    {
-        var list = (TLSStringList*)LSM_GetMemAndClear((ulong)sizeof(TLSStringList));
-        foreach (string s in strings)
-            LSList_Add(&list->List, (void*)Marshal.StringToHGlobalAnsi(s));
-        return list;
-    }
-
     /// <summary>
     /// Adds the dropped or chosen files to the record's image list; a folder adds the images in
     /// it and its subfolders. A file already listed is not added again.

@@ -12,8 +12,7 @@ internal static unsafe class Program
         if (Module1.NotifyRunningInstance("BackupBox"))
             return 0;
         Application.EnableVisualStyles();
-        var owner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
-        owner->pHomepage = Module1.XLS_PROGRAM_INFO_URL(owner, 0);
+        var owner = Module1.NewLSOwner();
         var backupBox = (TBackupBox*)Module1.LSM_GetMemAndClear((ulong)sizeof(TBackupBox));
         backupBox->dwIsAdmin = Module1.IsElevated() ? 1u : 0u;
         backupBox->bShowChkUpdate = 1;
@@ -31,13 +30,7 @@ internal static unsafe class Program
         if (!form.LSInitializeComponent())
             return 1;
         using (var filter = new LSPreMessage(owner, form))
-        {
-            Application.AddMessageFilter(filter);
-            form.tmrStartUp.Start();
-            Module1.ListenForNextInstance("BackupBox", form);
-            Application.Run(form);
-            Application.RemoveMessageFilter(filter);
-        }
+            Module1.RunProgramForm("BackupBox", form, filter, form.tmrStartUp);
         form.Dispose();
         Module1.LSM_DeAllocMemory(backupBox->pTools->pProgress);
         Module1.LSM_DeAllocMemory(backupBox->pTools);

@@ -12,8 +12,7 @@ internal static unsafe class Program
         if (Module1.NotifyRunningInstance("CryptBox"))
             return 0;
         Application.EnableVisualStyles();
-        var owner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
-        owner->pHomepage = Module1.XLS_PROGRAM_INFO_URL(owner, 0);
+        var owner = Module1.NewLSOwner();
         var cryptBox = (TCryptBox*)Module1.LSM_GetMemAndClear((ulong)sizeof(TCryptBox));
         cryptBox->bUseRestCrypt = Module1.IsElevated();
         cryptBox->LSLinkValues.pHTTPFiles = (TLSHTTPFile*)Module1.LSM_GetMemAndClear(2 * (ulong)sizeof(TLSHTTPFile));
@@ -32,13 +31,7 @@ internal static unsafe class Program
         if (!form.LSInitializeComponent())
             return 1;
         using (var filter = new LSMessageFilter(owner, form))
-        {
-            Application.AddMessageFilter(filter);
-            form.tmrStartUp.Start();
-            Module1.ListenForNextInstance("CryptBox", form);
-            Application.Run(form);
-            Application.RemoveMessageFilter(filter);
-        }
+            Module1.RunProgramForm("CryptBox", form, filter, form.tmrStartUp);
         // The session key goes with the window.
         Module1.memset(form.m_pDeviceKey, 0, (uint)sizeof(LS_DEVICE_KEY_TAG));
         Module1.LSM_DeAllocMemory(form.m_pDeviceKey);

@@ -12,8 +12,7 @@ internal static unsafe class Program
         if (Module1.NotifyRunningInstance("EXIFCleaner"))
             return 0;
         Application.EnableVisualStyles();
-        var owner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
-        owner->pHomepage = Module1.XLS_PROGRAM_INFO_URL(owner, 0);
+        var owner = Module1.NewLSOwner();
         var exifClean = (TEXIFCleaner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TEXIFCleaner));
         exifClean->dwIsAdmin = Module1.IsElevated() ? 1u : 0u;
         exifClean->bShowChkUpdate = 1;
@@ -28,13 +27,7 @@ internal static unsafe class Program
         if (!form.LSInitializeComponent())
             return 1;
         using (var filter = new LSMessageFilter(owner, form))
-        {
-            Application.AddMessageFilter(filter);
-            form.tmrStartUp.Start();
-            Module1.ListenForNextInstance("EXIFCleaner", form);
-            Application.Run(form);
-            Application.RemoveMessageFilter(filter);
-        }
+            Module1.RunProgramForm("EXIFCleaner", form, filter, form.tmrStartUp);
         form.Dispose();
         Module1.LSM_DeAllocMemory(exifClean);
         return 0;

@@ -12,8 +12,7 @@ internal static unsafe class Program
         if (Module1.NotifyRunningInstance("WLANScan"))
             return 0;
         Application.EnableVisualStyles();
-        var owner = Module1.LockLSObjRef((TLSOwner*)Module1.LSM_GetMemAndClear((ulong)sizeof(TLSOwner)));
-        owner->pHomepage = Module1.XLS_PROGRAM_INFO_URL(owner, 0);
+        var owner = Module1.NewLSOwner();
         var wlanScan = (TWLANScanInt*)Module1.LSM_GetMemAndClear((ulong)sizeof(TWLANScanInt));
         wlanScan->bIsAdmin = Module1.IsElevated();
         wlanScan->bShowChkUpdate = true;
@@ -28,13 +27,7 @@ internal static unsafe class Program
         if (!form.LSInitializeComponent())
             return 1;
         using (var filter = new LSMessageFilter(owner, form))
-        {
-            Application.AddMessageFilter(filter);
-            form.tmrStartUp.Start();
-            Module1.ListenForNextInstance("WLANScan", form);
-            Application.Run(form);
-            Application.RemoveMessageFilter(filter);
-        }
+            Module1.RunProgramForm("WLANScan", form, filter, form.tmrStartUp);
         form.Dispose();
         Module1.LSM_DeAllocMemory(wlanScan);
         return 0;

@@ -30,7 +30,7 @@ namespace CryptBox
             FormBorderStyle = FormBorderStyle.None;
             if (m_pProductID != null)
                 lblTitle.Text = new string(m_pProductID);
-            string rect = CryptBoxSetting("window");
+            string rect = ProgramSetting("CryptBox", "window");
             if (rect != null)
                 Bounds = (System.Drawing.Rectangle)new System.Drawing.RectangleConverter().ConvertFromInvariantString(rect);
             lvCryptBox.Columns.Clear();
@@ -42,7 +42,7 @@ namespace CryptBox
             tbbtnRunAsUser.Visible = m_pCryptBox->bUseRestCrypt && CanRunElevated(m_pLSOwner);
             btnReg.Visible = !XLS_IsRegOK(m_pLSOwner, m_pProductID, true);
             tbbtnChkUpdate.Visible = m_pLSOwner != null && m_pLSOwner->bNoAutoUpdateCheck == 0 && (m_pCryptBox->LSLinkValues.pHTTPFiles + 1)->bCheckProgVersion != 0;
-            toolStripMenuItemAutostart.Checked = CryptBoxSetting("autostart") != null;
+            toolStripMenuItemAutostart.Checked = ProgramSetting("CryptBox", "autostart") != null;
             ShowInTaskbar = false;
             CryptBoxTray.Visible = true;
             m_bNotifyTrayOK = true;
@@ -243,7 +243,7 @@ namespace CryptBox
 
         private unsafe bool ChangeBoxFolder(string path)
         {
-            SetCryptBoxSetting("boxfolder", path);
+            SetProgramSetting("CryptBox", "boxfolder", path);
             LSM_DeAllocMemory(m_pCurPath);
             m_pCurPath = null;
             lvCryptBox.Items.Clear();
@@ -279,7 +279,7 @@ namespace CryptBox
         public bool APMSaveWindowRect()
         {
             if (WindowState == FormWindowState.Normal)
-                SetCryptBoxSetting("window", new System.Drawing.RectangleConverter().ConvertToInvariantString(Bounds));
+                SetProgramSetting("CryptBox", "window", new System.Drawing.RectangleConverter().ConvertToInvariantString(Bounds));
             return true;
         }
 
@@ -294,8 +294,8 @@ namespace CryptBox
         /// <summary>Back to the default settings: the default box folder and window place.</summary>
         public unsafe bool DoSetRegDefaults(TLSOwner* pLSOwner)
         {
-            SetCryptBoxSetting("boxfolder", null);
-            SetCryptBoxSetting("window", null);
+            SetProgramSetting("CryptBox", "boxfolder", null);
+            SetProgramSetting("CryptBox", "window", null);
             return true;
         }
 
@@ -411,8 +411,8 @@ namespace CryptBox
         /// <summary>Whether CryptBox starts with the session (a setting).</summary>
         private void toolStripMenuItemAutostart_Click(object sender, EventArgs e)
         {
-            SetCryptBoxSetting("autostart", toolStripMenuItemAutostart.Checked ? null : "");
-            toolStripMenuItemAutostart.Checked = CryptBoxSetting("autostart") != null;
+            SetProgramSetting("CryptBox", "autostart", toolStripMenuItemAutostart.Checked ? null : "");
+            toolStripMenuItemAutostart.Checked = ProgramSetting("CryptBox", "autostart") != null;
         }
     }
 }
