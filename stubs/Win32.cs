@@ -39,8 +39,10 @@ internal unsafe partial class Module1
         Type xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
         if (xplatUI == null)
             return false;
-        var post = xplatUI.GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-        var msgType = post.GetParameters()[1].ParameterType;
+        // Mono has two: PostMessage(ref MSG) and the one with the window, message and parameters.
+        var msgType = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+        var post = xplatUI.GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
+            null, new[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
         return (bool)post.Invoke(null, new object[] { (IntPtr)hWnd, Enum.ToObject(msgType, msg), wParam, lParam });
     }
 

@@ -47,6 +47,35 @@ namespace Tests
         }
 
         /// <summary>
+        /// Another start of <paramref name="program"/> while <paramref name="form"/> runs out of
+        /// sight with its <paramref name="filter"/>, as the start joins them; true once the second
+        /// start has ended and the message loop has brought the window back to normal.
+        /// </summary>
+        public static bool AnotherStart(string program, Form form, IMessageFilter filter)
+        {
+            Application.AddMessageFilter(filter);
+            try
+            {
+                Module1.ListenForNextInstance(program, form);
+                // Plain Xvfb has no window manager to minimize a window: hidden stands in for it.
+                form.Hide();
+                if (!Module1.NotifyRunningInstance(program))
+                    return false;
+                for (int i = 0; i < 100 && !form.Visible; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                return form.Visible && form.WindowState == FormWindowState.Normal;
+            }
+            finally
+            {
+                Application.RemoveMessageFilter(filter);
+                Module1.g_bDoShowNormal = false;
+            }
+        }
+
+        /// <summary>
         /// Runs <paramref name="action"/>, typing one answer into each input dialog it opens (OK),
         /// in order, and closing each message box; returns its result.
         /// </summary>

@@ -148,14 +148,7 @@ namespace Tests
         public void AnotherStartBringsTheWindowBack()
         {
             using (var filter = new LSMessageFilter(m_Form.m_pLSOwner, m_Form))
-            {
-                m_Form.WindowState = FormWindowState.Minimized;
-                var message = Message.Create(m_Form.Handle, 2035, IntPtr.Zero, IntPtr.Zero);
-                Assert.True(filter.PreFilterMessage(ref message));
-                Assert.Equal(FormWindowState.Normal, m_Form.WindowState);
-            }
-            Module1.ListenForNextInstance("WLANScanTest", m_Form);
-            Assert.True(Module1.NotifyRunningInstance("WLANScanTest"));
+                Assert.True(Desktop.AnotherStart("WLANScanTest", m_Form, filter));
         }
 
         [Fact]
