@@ -170,12 +170,38 @@ namespace Tests
         }
 
         [Fact]
-        public void UpdateButtonRescans()
+        public void TheTimerRescansAtTheChosenIntervalAndTheUpdateButtonComesBack()
         {
+            var update = FormDriver.Field<ToolStripButton>(m_Form, "tbbtnUpdate");
+            FormDriver.Field<ToolStripComboBox>(m_Form, "cmbScanTime").SelectedIndex = 0;
             Scan();
             File.AppendAllLines(Path.Combine(m_Dir, "nets"), new[] { "Garden;20;open" });
-            FormDriver.Click(m_Form, "btnUpdate_Click");
+            for (int second = 0; second < 5; second++)
+                FormDriver.Call(m_Form, "tmrScanWlan_Tick", null, EventArgs.Empty);
+            Assert.False(update.Enabled);
+            Assert.Equal(3, Tree.Nodes.Count);
+            FormDriver.Call(m_Form, "tmrScanWlan_Tick", null, EventArgs.Empty);
+            Assert.True(update.Enabled);
             Assert.Equal(4, Tree.Nodes.Count);
+            Assert.True(FormDriver.Field<Timer>(m_Form, "tmrScanWlan").Enabled);
+            File.AppendAllLines(Path.Combine(m_Dir, "nets"), new[] { "Attic;10;open" });
+            FormDriver.Click(m_Form, "btnUpdate_Click");
+            Assert.Equal(5, Tree.Nodes.Count);
+        }
+
+        [Fact]
+        public void ConnectTakesTheNetworkSelectedInTheListShown()
+        {
+            Scan();
+            Tree.SelectedNode = Tree.Nodes[0];
+            var shown = FormDriver.Field<TreeView>(m_Form, "tvWLANScan2");
+            FormDriver.Click(m_Form, "toolStripButtonStartScanAndConnect_Click");
+            shown.SelectedNode = shown.Nodes[2];
+            FormDriver.Click(m_Form, "toolStripButtonStartScanAndConnect_Click");
+            Assert.Equal("Office", WlanAdapter.ConnectedSsid);
+            shown.SelectedNode = shown.Nodes[1];
+            FormDriver.Click(m_Form, "toolStripButtonConnect_Click");
+            Assert.Equal("CafeFree", WlanAdapter.ConnectedSsid);
         }
     }
 }

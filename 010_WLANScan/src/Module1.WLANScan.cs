@@ -25,7 +25,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Scans and lists the visible networks in the tree (only the open ones while bOpenOnly is
-    /// set), strongest first; the selection stays on the same network.
+    /// set), strongest first; the selection stays on the same network. The scan's results are
+    /// in: it is no longer under way.
     /// </summary>
     internal static bool RefreshScanList(TWLANScanInt* pWLANScan, TreeView tree)
     {
@@ -58,6 +59,7 @@ internal unsafe partial class Module1
         tree.EndUpdate();
         pWLANScan->bConnected = WlanAdapter.ConnectedSsid != null;
         pWLANScan->bScanDone = true;
+        pWLANScan->bScanning = false;
         return true;
     }
 

@@ -100,9 +100,10 @@ namespace WLANScan
             (tree == this.tvWLANScan ? this.tvWLANScan2 : this.tvWLANScan).Visible = false;
             this.m_dwScanTime = ScanTimes[Math.Max(0, this.cmbScanTime.SelectedIndex)];
             this.m_dwScanCount = this.m_dwScanTime;
-            this.m_pWLANScan->bScanning = true;
             this.reScanInfo.AppendText("Scanning...\n");
             this.DoLSUpdate();
+            // The next results are in when tmrScanWlan_Tick's count runs out.
+            this.m_pWLANScan->bScanning = true;
             this.tmrScanWlan.Enabled = true;
             return true;
         }

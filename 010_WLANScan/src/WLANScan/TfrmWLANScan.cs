@@ -902,7 +902,7 @@ namespace WLANScan
             bool flag2 = this.toolStripButtonStartScan.Enabled;
             this.toolStripButtonStartScan.Enabled = false;
             this.toolStripButtonStartScanAndConnect.Enabled = false;
-            bool flag3 = Module1.ConnectSelectedWLAN(this.m_pWLANScan, null, this.tvWLANScan, this.toolStripButtonConnect, this.reScanInfo, this.chkIPConfig.Checked);
+            bool flag3 = Module1.ConnectSelectedWLAN(this.m_pWLANScan, null, this.m_tvWLANScan, this.toolStripButtonConnect, this.reScanInfo, this.chkIPConfig.Checked);
             this.toolStripButtonStartScan.Enabled = flag2;
             this.toolStripButtonStartScanAndConnect.Enabled = enabled;
             return flag3;
