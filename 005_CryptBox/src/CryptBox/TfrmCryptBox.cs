@@ -56,6 +56,14 @@ namespace CryptBox
             return false;
         }
 
+        /// <summary>Releases the form's timers and tray icon with it.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                components?.Dispose();
+            base.Dispose(disposing);
+        }
+
         public unsafe bool DoShowNormal()
         {
             Show();
