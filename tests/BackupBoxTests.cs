@@ -130,6 +130,8 @@ namespace Tests
         {
             FormDriver.Click(m_Form, "btnMinimize_Click");
             Assert.False(m_Form.Visible);
+            // A tray icon without an image is never shown.
+            Assert.NotNull(FormDriver.Field<NotifyIcon>(m_Form, "BackupTray").Icon);
             var open = FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripMenuItemOpen");
             FormDriver.Call(m_Form, "contextMenuStripTray_ItemClicked", null, new ToolStripItemClickedEventArgs(open));
             Assert.True(m_Form.Visible);
@@ -158,6 +160,38 @@ namespace Tests
             FormDriver.Click(m_Form, "radioButtonManuellSync_Click");
             RunAndWait(m_Form.OnBackup);
             Assert.False(File.Exists(PathOf("trg", "sub", "b.txt")));
+        }
+
+        [Fact]
+        public void ARunGoesOnThroughATabSwitchAndItsEndFreesTheButtons()
+        {
+            FirstCall(1);
+            var tabs = FormDriver.Field<TabControl>(m_Form, "tabControl");
+            Assert.True(m_Form.OnBackup());
+            tabs.SelectedTab = FormDriver.Field<TabPage>(m_Form, "tabLog");
+            tabs.SelectedTab = FormDriver.Field<TabPage>(m_Form, "tabSettings");
+            for (int i = 0; i < 400 && m_Form.m_bBusy; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(25);
+            }
+            Assert.True(FormDriver.Field<Button>(m_Form, "btnBackup").Enabled);
+            File.WriteAllText(PathOf("src", "a.txt"), "again");
+            RunAndWait(m_Form.OnBackup);
+            Assert.Equal("again", File.ReadAllText(PathOf("trg", "a.txt")));
+        }
+
+        [Fact]
+        public void AJobsChangesAreSavedWhenAnotherJobIsSelected()
+        {
+            FirstCall(1);
+            Assert.True(m_Form.OnNewJob());
+            Jobs.SelectedNode = Jobs.Nodes[0];
+            FormDriver.Click(m_Form, "radioButtonAutoSync_Click");
+            Jobs.SelectedNode = Jobs.Nodes[1];
+            var saved = new TreeView();
+            Assert.True(Module1.LoadJobs(m_pBackupBox, saved, Module1.JobFile()));
+            Assert.Equal(4u, ((TBackupJob)saved.Nodes[0].Tag).dwJobType);
         }
 
         [Fact]

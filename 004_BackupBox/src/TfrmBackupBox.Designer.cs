@@ -1054,6 +1054,7 @@ namespace BackupBox
             this.tvJobs.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.tvJobs_AfterLabelEdit);
             this.tvJobs.DoubleClick += new System.EventHandler(this.tvJobs_DoubleClick);
             this.tvJobs.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvJobs_AfterSelect);
+            this.tvJobs.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.tvJobs_BeforeSelect);
             this.tvJobs.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tvJobs_KeyDown);
             // 
             // imageListJobs

@@ -87,7 +87,11 @@ namespace BackupBox
         private unsafe void Clean()
         {
             if (tvJobs != null)
+            {
+                // Mono selects the emptied tree's last node again as its window goes: no save then.
+                tvJobs.BeforeSelect -= tvJobs_BeforeSelect;
                 Module1.ClearJobTree(m_pBackupBox, tvJobs, null);
+            }
             Module1.ReleaseFormRecords(ref m_pProductID, ref m_pUsrNam, ref m_pLSOwner, ref m_pLSFile, ref m_pLSUserConfig, ref m_pLSSkin);
             components?.Dispose();
         }
@@ -258,10 +262,14 @@ namespace BackupBox
             return OnSettings();
         }
 
-        /// <summary>Enables the pages again (tabControl_Selecting disabled them) and refreshes the selected one.</summary>
+        /// <summary>
+        /// Enables the pages again and a running job's progress (tabControl_Selecting stopped them)
+        /// and refreshes the selected one.
+        /// </summary>
         public bool OnTabControlSelected()
         {
             pnlSettings.Enabled = true;
+            tmrProgress.Enabled = m_bBusy;
             tvLogJobs.Enabled = true;
             tvJobs.BackColor = System.Drawing.SystemColors.Window;
             tvLogJobs.BackColor = System.Drawing.SystemColors.Window;
