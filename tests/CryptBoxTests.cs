@@ -162,6 +162,43 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSizeColumnShowsThePlainSizes()
+        {
+            File.WriteAllBytes(Path.Combine(m_Dir, "data.bin"), new byte[5000]);
+            File.WriteAllBytes(Path.Combine(m_Dir, "empty.bin"), new byte[0]);
+            Open("Docs");
+            Add(Path.Combine(m_Dir, "data.bin"), Path.Combine(m_Dir, "empty.bin"));
+            Assert.Equal(new[] { "5000 B", "0 B" }, new[] { "data.bin", "empty.bin" }.Select(n => List.Items.Cast<ListViewItem>().First(i => i.Text == n).SubItems[3].Text));
+        }
+
+        [Fact]
+        public void TheUpdateButtonListsWhatWasAddedByHand()
+        {
+            Open("Docs");
+            File.WriteAllText(Box("Docs", "by hand.txt"), "");
+            Directory.CreateDirectory(Box("Docs", "By hand"));
+            FormDriver.Click(m_Form, "btnUpdate_Click");
+            Assert.Equal(new[] { "By hand", "Old", "by hand.txt" }, Listed.OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Contains(Tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Docs").Nodes.Cast<TreeNode>(), n => n.Text == "By hand");
+        }
+
+        [Fact]
+        public void AFileThatIsNoBoxFileOpensToAMessage()
+        {
+            Open("Docs");
+            File.WriteAllText(Box("Docs", "plain.txt"), "not encrypted");
+            FormDriver.Click(m_Form, "btnUpdate_Click");
+            string temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "CryptBox")).FullName;
+            int folders = Directory.GetDirectories(temp).Length;
+            string told = null;
+            Select("plain.txt");
+            Desktop.Answering(() => FormDriver.Call(m_Form, "lvCryptBox_DoubleClick", null, EventArgs.Empty), form => (told = form.Text) == null);
+            Assert.NotNull(told);
+            Assert.Equal(folders, Directory.GetDirectories(temp).Length);
+            Assert.True(m_Form.Visible);
+        }
+
+        [Fact]
         public void FilesAreRenamedRemovedCreatedCopiedAndMoved()
         {
             Open("Docs");
@@ -169,13 +206,15 @@ namespace Tests
             Assert.True(m_Form.DoCreateFolder());
             Assert.Equal(new[] { "New file.txt", "New folder", "Old" }, Listed.OrderBy(n => n));
             Assert.Empty(Module1.ReadDecrypted(SessionKey(), Box("Docs", "New file.txt")));
-            var item = List.Items.Cast<ListViewItem>().First(i => i.Text == "New file.txt");
-            FormDriver.Call(m_Form, "lvCryptBox_AfterLabelEdit", List, new LabelEditEventArgs(item.Index, "notes.txt"));
+            // Rename and copy through the context menu, paste into another folder.
+            Select("New file.txt");
+            var menu = FormDriver.Field<ContextMenuStrip>(m_Form, "contextMenuStripCryptBox");
+            FormDriver.Call(m_Form, "contextMenuStripCryptBox_ItemClicked", menu, new ToolStripItemClickedEventArgs(FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripMenuItemRename")));
+            FormDriver.TypeLabel(List, "notes.txt");
             Application.DoEvents();
             Assert.True(File.Exists(Box("Docs", "notes.txt")));
-            // Copy through the context menu, paste into another folder.
+            Assert.Contains("notes.txt", Listed);
             Select("notes.txt");
-            var menu = FormDriver.Field<ContextMenuStrip>(m_Form, "contextMenuStripCryptBox");
             FormDriver.Call(m_Form, "contextMenuStripCryptBox_ItemClicked", menu, new ToolStripItemClickedEventArgs(FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripMenuItemCopy")));
             Assert.True(m_Form.m_pZenritorTools->GetClipIsFull());
             Open("Photos");

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 namespace Tests
 {
@@ -16,5 +17,15 @@ namespace Tests
             form.GetType().GetMethod(name, Any).Invoke(form, args);
 
         public static void Click(object form, string handler) => Call(form, handler, form, EventArgs.Empty);
+
+        /// <summary>Types into the label editor that the list has opened (Mono's own) and presses Enter.</summary>
+        public static void TypeLabel(ListView list, string text)
+        {
+            object items = typeof(ListView).GetField("item_control", Any).GetValue(list);
+            var editor = (TextBox)items.GetType().GetField("edit_text_box", Any)?.GetValue(items);
+            Assert.True(editor != null && editor.Visible, "no label is being edited");
+            editor.Text = text;
+            typeof(TextBox).GetMethod("OnKeyDown", Any).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
+        }
     }
 }

@@ -110,6 +110,29 @@ internal unsafe partial class Module1
         }
     }
 
+    /// <summary>
+    /// The plain size of a box file: its cipher text less the padding that its last block ends
+    /// with (the block before it, or the IV, decrypts it); a foreign file's own size.
+    /// </summary>
+    internal static long PlainLength(byte[] key, string source)
+    {
+        using (var stream = File.OpenRead(source))
+        {
+            byte[] head = new byte[4], last = new byte[32];
+            if (stream.Length < 36 || (stream.Length - 20) % 16 != 0 || stream.Read(head, 0, 4) < 4 || !head.SequenceEqual(FileMagic))
+                return stream.Length;
+            stream.Seek(-32, SeekOrigin.End);
+            stream.Read(last, 0, 32);
+            using (var aes = Aes.Create())
+            {
+                aes.Key = key;
+                aes.IV = last.Take(16).ToArray();
+                aes.Padding = PaddingMode.None;
+                return stream.Length - 20 - Transform(aes.CreateDecryptor(), last.Skip(16).ToArray())[15];
+            }
+        }
+    }
+
     /// <summary>The plain contents of a box file.</summary>
     internal static byte[] ReadDecrypted(byte[] key, string source)
     {

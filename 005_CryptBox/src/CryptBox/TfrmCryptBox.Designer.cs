@@ -1404,6 +1404,7 @@ namespace CryptBox {
     
             pLVItem=GetFirstSelcted(lvCryptBox);
             if (pLVItem!=null) {
+                lvCryptBox.LabelEdit=true;
                 pLVItem.BeginEdit();
             }
         }

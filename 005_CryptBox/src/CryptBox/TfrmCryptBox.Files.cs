@@ -72,9 +72,10 @@ namespace CryptBox
         /// <summary>The plain copy of a box file, in a temporary folder of its own.</summary>
         private string DecryptToTemp(string file)
         {
+            byte[] contents = ReadDecrypted(SessionKey(), file);
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "CryptBox", Guid.NewGuid().ToString("N"))).FullName;
             string plain = Path.Combine(folder, Path.GetFileName(file));
-            File.WriteAllBytes(plain, ReadDecrypted(SessionKey(), file));
+            File.WriteAllBytes(plain, contents);
             return plain;
         }
 
@@ -92,7 +93,16 @@ namespace CryptBox
             }
             else
             {
-                ShellOpen(DecryptToTemp(path));
+                try
+                {
+                    ShellOpen(DecryptToTemp(path));
+                }
+                catch (System.Security.Cryptography.CryptographicException error)
+                {
+                    var text = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(error.Message);
+                    LSM_DoMessageBox(m_pLSOwner, 0, text, 0, 0);
+                    LSM_DeAllocMemory(text);
+                }
             }
         }
 

@@ -87,6 +87,7 @@ namespace CryptBox
             DoSetEnable(m_SessionKeyValid, true);
             if (m_SessionKeyValid)
             {
+                lvCryptBox.Items.Clear();
                 SetFullPath(tvCryptBox, m_pTVFIDList, m_FIShellFolder, m_FIDesktopFolder, m_FPIDL, m_pCurPath != null ? m_pCurPath : m_pBoxRoot, true);
             }
             else
@@ -203,6 +204,7 @@ namespace CryptBox
             LSM_DeAllocMemory(m_pCurPath);
             m_pCurPath = (sbyte*)Marshal.StringToHGlobalAnsi(path);
             lblCurPath.Text = path;
+            byte[] key = SessionKey();
             lvCryptBox.BeginUpdate();
             lvCryptBox.Items.Clear();
             foreach (string dir in Directory.GetDirectories(path))
@@ -210,7 +212,7 @@ namespace CryptBox
             foreach (string file in Directory.GetFiles(path))
             {
                 var info = new FileInfo(file);
-                lvCryptBox.Items.Add(new ListViewItem(new[] { info.Name, info.LastWriteTime.ToString("yyyy-MM-dd HH:mm"), "File", Math.Max(0, info.Length - 20) + " B" }) { Tag = file });
+                lvCryptBox.Items.Add(new ListViewItem(new[] { info.Name, info.LastWriteTime.ToString("yyyy-MM-dd HH:mm"), "File", PlainLength(key, file) + " B" }) { Tag = file });
             }
             lvCryptBox.EndUpdate();
         }
