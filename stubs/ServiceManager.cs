@@ -2,26 +2,29 @@ using System.Diagnostics;
 using System.IO;
 
 /// <summary>
-/// Stand-in for the Windows service manager, for BackupBoxService: "installed" means
-/// BackupBoxService.exe lies beside the program; Start runs it with mono-service and a lock file in
-/// BackupBox's data folder; "running" is the lock file's process being alive; Stop sends it
-/// SIGTERM, which calls the service's OnStop. Autostart is the service's start type, kept as a
-/// flag file.
+/// Stand-in for the Windows service manager, for BackupBoxService and CryptBox's crypt service
+/// (stubs/CryptBoxService): a service is installed when its program (NAME.exe) lies beside the
+/// program; Start runs it with mono-service and a lock file (NAME.lock) in its program's data
+/// folder; "running" is the lock file's process being alive; Stop sends it SIGTERM, which calls
+/// the service's OnStop. Autostart is BackupBoxService's start type, kept as a flag file.
 /// </summary>
 public static class ServiceManager
 {
-    private static string LockFile => Path.Combine(Module1.BackupBoxFolder(), "BackupBoxService.lock");
+    private const string BackupBoxService = "BackupBoxService";
 
-    public static string ServiceProgram => Path.Combine(Path.GetDirectoryName(typeof(ServiceManager).Assembly.Location), "BackupBoxService.exe");
+    private static string LockFile(string service) => Path.Combine(Module1.ProgramFolder(service.Replace("Service", "")), service + ".lock");
 
-    public static bool Installed => File.Exists(ServiceProgram);
+    private static string ServiceProgram(string service) => Path.Combine(Path.GetDirectoryName(typeof(ServiceManager).Assembly.Location), service + ".exe");
 
-    /// <summary>Whether a service's program lies beside the program (CryptBox's crypt service never does).</summary>
-    public static bool IsInstalled(string program) => File.Exists(Path.Combine(Path.GetDirectoryName(ServiceProgram), program));
+    public static bool Installed => IsInstalled(BackupBoxService);
 
-    private static int ProcessId => File.Exists(LockFile) && int.TryParse(File.ReadAllText(LockFile).Trim(), out int pid) ? pid : 0;
+    public static bool IsInstalled(string service) => File.Exists(ServiceProgram(service));
 
-    public static bool Running => ProcessId > 0 && Directory.Exists("/proc/" + ProcessId);
+    private static int ProcessId(string service) => File.Exists(LockFile(service)) && int.TryParse(File.ReadAllText(LockFile(service)).Trim(), out int pid) ? pid : 0;
+
+    public static bool Running => IsRunning(BackupBoxService);
+
+    public static bool IsRunning(string service) => ProcessId(service) > 0 && Directory.Exists("/proc/" + ProcessId(service));
 
     public static bool Autostart
     {
@@ -29,28 +32,28 @@ public static class ServiceManager
         set => Module1.SetProgramSetting("BackupBox", "BackupBoxService.autostart", value ? "" : null);
     }
 
-    public static bool Start()
+    public static bool Start(string service = BackupBoxService)
     {
-        if (!Installed || Running)
+        if (!IsInstalled(service) || IsRunning(service))
             return false;
-        File.Delete(LockFile);
-        Process.Start(new ProcessStartInfo("mono-service", "-l:\"" + LockFile + "\" -d:\"" + Path.GetDirectoryName(ServiceProgram) + "\" \"" + ServiceProgram + "\"") { UseShellExecute = false });
-        return WaitFor(true);
+        File.Delete(LockFile(service));
+        Process.Start(new ProcessStartInfo("mono-service", "-l:\"" + LockFile(service) + "\" -d:\"" + Path.GetDirectoryName(ServiceProgram(service)) + "\" \"" + ServiceProgram(service) + "\"") { UseShellExecute = false });
+        return WaitFor(service, true);
     }
 
-    public static bool Stop()
+    public static bool Stop(string service = BackupBoxService)
     {
-        if (!Running)
+        if (!IsRunning(service))
             return false;
-        Process.Start(new ProcessStartInfo("kill", "-TERM " + ProcessId) { UseShellExecute = false }).WaitForExit();
-        return WaitFor(false);
+        Process.Start(new ProcessStartInfo("kill", "-TERM " + ProcessId(service)) { UseShellExecute = false }).WaitForExit();
+        return WaitFor(service, false);
     }
 
     /// <summary>Waits up to ten seconds for the service to be running or stopped.</summary>
-    private static bool WaitFor(bool bRunning)
+    private static bool WaitFor(string service, bool bRunning)
     {
-        for (int i = 0; i < 100 && Running != bRunning; i++)
+        for (int i = 0; i < 100 && IsRunning(service) != bRunning; i++)
             System.Threading.Thread.Sleep(100);
-        return Running == bRunning;
+        return IsRunning(service) == bRunning;
     }
 }

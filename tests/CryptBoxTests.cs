@@ -135,8 +135,52 @@ namespace Tests
                 Assert.True(filter.PreFilterMessage(ref message));
             }
             Assert.True(m_Form.Visible);
-            // The crypt service is not installed here.
-            Assert.False(m_Form.LSServiceInstalled(m_Form.m_pLSOwner));
+            // A tray icon without an image is never shown.
+            Assert.NotNull(FormDriver.Field<NotifyIcon>(m_Form, "CryptBoxTray").Icon);
+            // The crypt service is not installed here: its entries stay hidden.
+            m_pCryptBox->bUseRestCrypt = true;
+            FormDriver.Call(m_Form, "tmrStatus_Tick", null, EventArgs.Empty);
+            Assert.False(FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripButtonServiceStart").Available || FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripButtonServiceStop").Available);
+        }
+
+        [Fact]
+        public void TheRunningCryptServiceStopsFromItsEntryAndCloseAndReset()
+        {
+            // Installed as the README says, started as the service manager starts it.
+            string installed = Path.Combine(Path.GetDirectoryName(typeof(ServiceManager).Assembly.Location), "CryptBoxService.exe");
+            File.Copy(Path.Combine(Path.GetDirectoryName(installed), "../../../../stubs/CryptBoxService/bin/Debug/net48/CryptBoxService.exe"), installed, true);
+            try
+            {
+                m_pCryptBox->bUseRestCrypt = true;
+                var stop = FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripButtonServiceStop");
+                Assert.True(ServiceManager.Start("CryptBoxService"));
+                FormDriver.Call(m_Form, "tmrStatus_Tick", null, EventArgs.Empty);
+                Assert.True(stop.Available);
+                FormDriver.Call(m_Form, "toolStripButtonService_Click", stop, EventArgs.Empty);
+                Assert.False(ServiceManager.IsRunning("CryptBoxService"));
+                Assert.False(stop.Available);
+                // Close and reset from the tray menu: the service stops, the defaults come back, the window closes.
+                Assert.True(ServiceManager.Start("CryptBoxService"));
+                Module1.SetProgramSetting("CryptBox", "boxfolder", m_Dir);
+                var tray = FormDriver.Field<ContextMenuStrip>(m_Form, "contextMenuStripTray");
+                FormDriver.Call(m_Form, "contextMenuStripTray_Opening", tray, new System.ComponentModel.CancelEventArgs());
+                var reset = FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripMenuItemCloseAndReset");
+                Assert.True(reset.Enabled);
+                FormDriver.Call(m_Form, "contextMenuStripTray_ItemClicked", tray, new ToolStripItemClickedEventArgs(reset));
+                Assert.False(ServiceManager.IsRunning("CryptBoxService"));
+                Assert.Null(Module1.ProgramSetting("CryptBox", "boxfolder"));
+                for (int i = 0; i < 100 && m_Form.Visible; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                Assert.False(m_Form.Visible);
+            }
+            finally
+            {
+                ServiceManager.Stop("CryptBoxService");
+                File.Delete(installed);
+            }
         }
 
         [Fact]

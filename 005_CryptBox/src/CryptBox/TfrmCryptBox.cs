@@ -261,20 +261,22 @@ namespace CryptBox
             return OnStartUpTimer();
         }
 
-        /// <summary>The crypt service is not among the sources: the service manager's stand-in has it not installed.</summary>
+        /// <summary>The crypt service, as the service manager's stand-in has it (stubs/CryptBoxService).</summary>
+        private const string CryptService = "CryptBoxService";
+
         public unsafe bool LSServiceInstalled(TLSOwner* pLSOwner)
         {
-            return ServiceManager.IsInstalled("CryptBoxService.exe");
+            return ServiceManager.IsInstalled(CryptService);
         }
 
-        /// <summary>The crypt service runs only where it is installed, which it never is here.</summary>
         public unsafe bool LSServiceRunning(TLSOwner* pLSOwner)
         {
-            return false;
+            return ServiceManager.IsRunning(CryptService);
         }
 
         public unsafe bool DoStopService(TCryptBox* pCryptBox)
         {
+            ServiceManager.Stop(CryptService);
             return !LSServiceRunning(m_pLSOwner);
         }
 
@@ -368,10 +370,15 @@ namespace CryptBox
             ChangeBoxFolder(null);
         }
 
+        /// <summary>Starts the crypt service (its Start entry) or stops it (the Stop entry, or no sender from "Close and reset").</summary>
         private unsafe void toolStripButtonService_Click(object sender, EventArgs e)
         {
             if (!LSServiceInstalled(m_pLSOwner))
                 LSM_DoMessageBox(m_pLSOwner, 0, XlsText("TXT_SERVICE_NOT_INSTALLED"), 0, 0);
+            else if (sender == toolStripButtonServiceStart)
+                ServiceManager.Start(CryptService);
+            else
+                DoStopService(m_pCryptBox);
             tmrStatus_Tick(null, null);
         }
 
