@@ -97,10 +97,28 @@ namespace Tests
         public void TheNewDesignTakesTheScreenAsBackgroundAndRecoloursTheTexts()
         {
             m_Dlg.m_bNewLogonDesign = true;
-            Show();
+            // A coloured desktop behind the dialog: its background is what it covers.
+            var colour = System.Drawing.Color.FromArgb(200, 40, 150);
+            using (var desktop = new Form { FormBorderStyle = FormBorderStyle.None, BackColor = colour, StartPosition = FormStartPosition.Manual, Bounds = Screen.PrimaryScreen.Bounds })
+            {
+                desktop.Show();
+                for (int i = 0; i < 10; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                Show();
+            }
             Assert.True(m_Dlg.m_bWin10StyleActive);
             Assert.Equal(FormBorderStyle.None, m_Dlg.FormBorderStyle);
-            Assert.NotNull(m_Dlg.BackgroundImage);
+            var background = (System.Drawing.Bitmap)m_Dlg.BackgroundImage;
+            Assert.Equal(colour.ToArgb(), background.GetPixel(background.Width / 2, background.Height / 4).ToArgb());
+            // Each button's text is whole in its bigger, bold font.
+            foreach (string name in new[] { "btnCancel", "btnShutdown", "btnSecureID" })
+            {
+                var button = FormDriver.Field<Button>(m_Dlg, name);
+                Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width <= button.ClientSize.Width - 8, name);
+            }
             var text = FormDriver.Field<Label>(m_Dlg, "lblInfo").ForeColor;
             Assert.True(text.ToArgb() == System.Drawing.Color.Black.ToArgb() || text.ToArgb() == System.Drawing.Color.White.ToArgb());
             // Text that reads on the sampled colour: dark on light, light on dark.

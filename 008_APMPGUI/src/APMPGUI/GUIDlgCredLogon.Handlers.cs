@@ -49,13 +49,19 @@ namespace APMPGUI
                 btnCancel.Focus();
         }
 
-        /// <summary>Sets the style (Windows 10 when the new logon design is on) and starts the worker that keeps the texts current.</summary>
+        /// <summary>Sets the style (Windows 10 when the new logon design is on) from the screen before the dialog covers it.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            m_bWin10SetStyleFnt = true;
+            SetWindows10Style((HWND__*)Handle.ToPointer());
+        }
+
+        /// <summary>Starts the worker that keeps the texts current.</summary>
         private void GUIDlgCredLogon_Shown(object sender, EventArgs e)
         {
             // ESC and F10 reach the dialog whichever button has the focus.
             KeyPreview = true;
-            m_bWin10SetStyleFnt = true;
-            SetWindows10Style((HWND__*)Handle.ToPointer());
             DoLogonUpdateGUI();
             if (!backgroundWorker.IsBusy)
                 backgroundWorker.RunWorkerAsync();
