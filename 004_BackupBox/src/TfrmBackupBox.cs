@@ -93,6 +93,8 @@ namespace BackupBox
                 Module1.ClearJobTree(m_pBackupBox, tvJobs, null);
             }
             Module1.ReleaseFormRecords(ref m_pProductID, ref m_pUsrNam, ref m_pLSOwner, ref m_pLSFile, ref m_pLSUserConfig, ref m_pLSSkin);
+            // Mono's NotifyIcon does not join the container it is made with.
+            BackupTray?.Dispose();
             components?.Dispose();
         }
 

@@ -60,7 +60,11 @@ namespace CryptBox
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
+                // Mono's NotifyIcon does not join the container it is made with.
+                CryptBoxTray?.Dispose();
                 components?.Dispose();
+            }
             base.Dispose(disposing);
         }
 
