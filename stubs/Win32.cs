@@ -84,7 +84,7 @@ internal unsafe partial class Module1
             try
             {
                 listener.EndAcceptTcpClient(result).Close();
-                // A hidden window (BackupBox in the tray) misses the message: it polls the flag.
+                // BackupBox and CryptBox also poll the notify flag (tmrOnNotify).
                 g_bDoShowNormal = true;
                 form.BeginInvoke((MethodInvoker)(() => PostMessage((HWND__*)form.Handle, 2035, IntPtr.Zero, IntPtr.Zero)));
                 listener.BeginAcceptTcpClient(accept, null);
