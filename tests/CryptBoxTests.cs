@@ -231,13 +231,27 @@ namespace Tests
         {
             Open("Docs");
             File.WriteAllText(Box("Docs", "plain.txt"), "not encrypted");
+            // Files that start as box files do: cipher text not whole blocks, or not ending in padding.
+            File.WriteAllText(Box("Docs", "notes.txt"), "LSCB notes by hand: buy milk");
+            using (var aes = System.Security.Cryptography.Aes.Create())
+            {
+                aes.Key = SessionKey();
+                aes.Padding = System.Security.Cryptography.PaddingMode.None;
+                byte[] plain = new byte[32];
+                plain[31] = 200;
+                File.WriteAllBytes(Box("Docs", "list.txt"), Encoding.ASCII.GetBytes("LSCB").Concat(aes.IV).Concat(aes.CreateEncryptor().TransformFinalBlock(plain, 0, 32)).ToArray());
+            }
             FormDriver.Click(m_Form, "btnUpdate_Click");
+            Assert.Equal(new[] { "13 B", "28 B", "52 B" }, new[] { "plain.txt", "notes.txt", "list.txt" }.Select(n => List.Items.Cast<ListViewItem>().First(i => i.Text == n).SubItems[3].Text));
             string temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "CryptBox")).FullName;
             int folders = Directory.GetDirectories(temp).Length;
-            string told = null;
-            Select("plain.txt");
-            Desktop.Answering(() => FormDriver.Call(m_Form, "lvCryptBox_DoubleClick", null, EventArgs.Empty), form => (told = form.Text) == null);
-            Assert.NotNull(told);
+            foreach (string name in new[] { "plain.txt", "notes.txt", "list.txt" })
+            {
+                string told = null;
+                Select(name);
+                Desktop.Answering(() => FormDriver.Call(m_Form, "lvCryptBox_DoubleClick", null, EventArgs.Empty), form => (told = form.Text) == null);
+                Assert.NotNull(told);
+            }
             Assert.Equal(folders, Directory.GetDirectories(temp).Length);
             Assert.True(m_Form.Visible);
         }
@@ -252,14 +266,19 @@ namespace Tests
             Assert.Empty(Module1.ReadDecrypted(SessionKey(), Box("Docs", "New file.txt")));
             // Rename and copy through the context menu, paste into another folder.
             Select("New file.txt");
-            var menu = FormDriver.Field<ContextMenuStrip>(m_Form, "contextMenuStripCryptBox");
-            FormDriver.Call(m_Form, "contextMenuStripCryptBox_ItemClicked", menu, new ToolStripItemClickedEventArgs(FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripMenuItemRename")));
+            // A name already taken is refused as a forbidden one is.
+            Menu("toolStripMenuItemRename");
+            FormDriver.TypeLabel(List, "Old");
+            Application.DoEvents();
+            Assert.True(File.Exists(Box("Docs", "New file.txt")) && Directory.Exists(Box("Docs", "Old")));
+            Assert.Equal(new[] { "New file.txt", "New folder", "Old" }, Listed.OrderBy(n => n));
+            Menu("toolStripMenuItemRename");
             FormDriver.TypeLabel(List, "notes.txt");
             Application.DoEvents();
             Assert.True(File.Exists(Box("Docs", "notes.txt")));
             Assert.Contains("notes.txt", Listed);
             Select("notes.txt");
-            FormDriver.Call(m_Form, "contextMenuStripCryptBox_ItemClicked", menu, new ToolStripItemClickedEventArgs(FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripMenuItemCopy")));
+            Menu("toolStripMenuItemCopy");
             Assert.True(m_Form.m_pZenritorTools->GetClipIsFull());
             Open("Photos");
             Assert.True(m_Form.DoPasteFile(List));
@@ -271,10 +290,21 @@ namespace Tests
             Assert.True(m_Form.DoPasteFile(List));
             Assert.False(File.Exists(Box("Photos", "notes.txt")));
             Assert.True(File.Exists(Box("Docs", "notes (2).txt")));
+            // A folder pasted into itself holds what it held as the paste began.
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Box("Docs", "New folder", "sub")).FullName, "b.bin"), "b");
+            Select("New folder");
+            Menu("toolStripMenuItemCopy");
+            FormDriver.Call(m_Form, "lvCryptBox_DoubleClick", null, EventArgs.Empty);
+            Menu("toolStripMenuItemPaste");
+            Assert.True(File.Exists(Box("Docs", "New folder", "New folder", "sub", "b.bin")));
+            Assert.Equal(new[] { "sub" }, Directory.GetDirectories(Box("Docs", "New folder", "New folder")).Select(Path.GetFileName));
+            Open("Docs");
             Select("New folder");
             Assert.True(m_Form.DoRemoveFile(List, false));
             Assert.False(Directory.Exists(Box("Docs", "New folder")));
         }
+
+        private void Menu(string item) => FormDriver.Call(m_Form, "contextMenuStripCryptBox_ItemClicked", FormDriver.Field<ContextMenuStrip>(m_Form, "contextMenuStripCryptBox"), new ToolStripItemClickedEventArgs(FormDriver.Field<ToolStripMenuItem>(m_Form, item)));
 
         private byte[] SessionKey()
         {

@@ -128,7 +128,8 @@ internal unsafe partial class Module1
                 aes.Key = key;
                 aes.IV = last.Take(16).ToArray();
                 aes.Padding = PaddingMode.None;
-                return stream.Length - 20 - Transform(aes.CreateDecryptor(), last.Skip(16).ToArray())[15];
+                byte padding = Transform(aes.CreateDecryptor(), last.Skip(16).ToArray())[15];
+                return padding >= 1 && padding <= 16 ? stream.Length - 20 - padding : stream.Length;
             }
         }
     }
@@ -137,7 +138,7 @@ internal unsafe partial class Module1
     internal static byte[] ReadDecrypted(byte[] key, string source)
     {
         byte[] file = File.ReadAllBytes(source);
-        if (file.Length < 20 || !file.Take(4).SequenceEqual(FileMagic))
+        if (file.Length < 36 || (file.Length - 20) % 16 != 0 || !file.Take(4).SequenceEqual(FileMagic))
             throw new CryptographicException(Path.GetFileName(source) + " is no file of the box.");
         using (var aes = Aes.Create())
         {

@@ -134,13 +134,13 @@ namespace CryptBox
 
         private void lvCryptBox_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
-            string path = lvCryptBox.Items[e.Item].Tag as string;
-            if (e.Label == null || path == null || e.Label.Trim().Length == 0 || e.Label.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+            string path = lvCryptBox.Items[e.Item].Tag as string, target = null;
+            if (e.Label == null || path == null || e.Label.Trim().Length == 0 || e.Label.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0
+                || File.Exists(target = Path.Combine(Path.GetDirectoryName(path), e.Label.Trim())) || Directory.Exists(target))
             {
                 e.CancelEdit = true;
                 return;
             }
-            string target = Path.Combine(Path.GetDirectoryName(path), e.Label.Trim());
             if (Directory.Exists(path))
                 Directory.Move(path, target);
             else
@@ -215,13 +215,15 @@ namespace CryptBox
             return RefreshBox();
         }
 
+        /// <summary>Copies what the folder holds as the copy begins, so a copy into the folder itself is not copied again.</summary>
         private static void CopyFolder(string source, string target)
         {
+            string[] dirs = Directory.GetDirectories(source, "*", SearchOption.AllDirectories), files = Directory.GetFiles(source, "*", SearchOption.AllDirectories);
             Directory.CreateDirectory(target);
-            foreach (string file in Directory.GetFiles(source))
-                File.Copy(file, Path.Combine(target, Path.GetFileName(file)));
-            foreach (string dir in Directory.GetDirectories(source))
-                CopyFolder(dir, Path.Combine(target, Path.GetFileName(dir)));
+            foreach (string dir in dirs)
+                Directory.CreateDirectory(target + dir.Substring(source.Length));
+            foreach (string file in files)
+                File.Copy(file, target + file.Substring(source.Length));
         }
     }
 }
