@@ -102,7 +102,13 @@ namespace Tests
             FirstCall(1);
             Assert.True(m_Form.OnNewJob());
             TreeNode second = Jobs.SelectedNode;
-            Assert.True(m_Form.OnRenameJob(new NodeLabelEditEventArgs(second, "Music")));
+            // Renamed in the tree's label editor: a blank name goes back to the job's.
+            second.BeginEdit();
+            FormDriver.TypeLabel(Jobs, "   ");
+            Assert.Equal("Job 2", second.Text);
+            second.BeginEdit();
+            FormDriver.TypeLabel(Jobs, "Music");
+            Assert.Equal("Music", second.Text);
             FormDriver.Field<TextBox>(m_Form, "tbSrcDir").Text = PathOf("missing");
             FormDriver.Call(m_Form, "tbSrcDir_Leave", null, EventArgs.Empty);
             Assert.True(FormDriver.Field<PictureBox>(m_Form, "pictureBoxSrcErr").Visible);

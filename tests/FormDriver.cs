@@ -18,10 +18,10 @@ namespace Tests
 
         public static void Click(object form, string handler) => Call(form, handler, form, EventArgs.Empty);
 
-        /// <summary>Types into the label editor that the list has opened (Mono's own) and presses Enter.</summary>
-        public static void TypeLabel(ListView list, string text)
+        /// <summary>Types into the label editor that the list or tree has opened (Mono's own) and presses Enter.</summary>
+        public static void TypeLabel(Control list, string text)
         {
-            object items = typeof(ListView).GetField("item_control", Any).GetValue(list);
+            object items = list is ListView ? typeof(ListView).GetField("item_control", Any).GetValue(list) : list;
             var editor = (TextBox)items.GetType().GetField("edit_text_box", Any)?.GetValue(items);
             Assert.True(editor != null && editor.Visible, "no label is being edited");
             editor.Text = text;

@@ -171,10 +171,10 @@ namespace BackupBox
             ok.Visible = !error.Visible;
         }
 
-        /// <summary>A job's name is edited in the tree; the new name is the job's.</summary>
+        /// <summary>A job's name is edited in the tree; the new name is the job's, a blank one goes back.</summary>
         public bool OnRenameJob(NodeLabelEditEventArgs e)
         {
-            if (e?.Label == null || e.Label.Trim().Length == 0 || !(e.Node.Tag is TBackupJob job))
+            if (e?.Label == null || (e.CancelEdit = e.Label.Trim().Length == 0) || !(e.Node.Tag is TBackupJob job))
                 return false;
             Module1.SetJobString(ref job.pName, e.Label);
             e.Node.Text = e.Label;
