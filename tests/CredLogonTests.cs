@@ -113,11 +113,15 @@ namespace Tests
             Assert.Equal(FormBorderStyle.None, m_Dlg.FormBorderStyle);
             var background = (System.Drawing.Bitmap)m_Dlg.BackgroundImage;
             Assert.Equal(colour.ToArgb(), background.GetPixel(background.Width / 2, background.Height / 4).ToArgb());
-            // Each button's text is whole in its bigger, bold font.
+            // Each button's text is whole in its bigger, bold font, and in the bigger one yet while the mouse is over it.
             foreach (string name in new[] { "btnCancel", "btnShutdown", "btnSecureID" })
             {
                 var button = FormDriver.Field<Button>(m_Dlg, name);
                 Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width <= button.ClientSize.Width - 8, name);
+                float size = button.Font.Size;
+                FormDriver.Call(button, "OnMouseEnter", EventArgs.Empty);
+                Assert.True(button.Font.Size > size && TextRenderer.MeasureText(button.Text, button.Font).Width <= button.ClientSize.Width - 8, name);
+                FormDriver.Call(button, "OnMouseLeave", EventArgs.Empty);
             }
             var text = FormDriver.Field<Label>(m_Dlg, "lblInfo").ForeColor;
             Assert.True(text.ToArgb() == System.Drawing.Color.Black.ToArgb() || text.ToArgb() == System.Drawing.Color.White.ToArgb());
