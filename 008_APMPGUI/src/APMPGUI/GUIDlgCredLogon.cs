@@ -511,7 +511,7 @@ namespace APMPGUI
 
                 // The bitmap must be selected into the memory DC before BitBlt, or the copy has no
                 // target.
-                Module1.SelectObject(hdc, (void *)hBmp);
+                void* hBmpOld = Module1.SelectObject(hdc, (void *)hBmp);
 
                 /* Kopiert den Bildschirm im Memory-Device-Context */
                 Module1.BitBlt(hdc, 0, 0, iWndWidthScr, iWndHeightScr, hdcScreen, iWndX, iWndY, SRCCOPY);
@@ -532,7 +532,7 @@ namespace APMPGUI
                 // button capture, not from the full window.
                 Module1.SelectObject(hdc, (void*)hBmp2);
                 Module1.BitBlt(hdc, 0, 0, btnCancel.Size.Width, btnCancel.Size.Height, hdcScreen,
-                    iWndX + btnCancel.Location.X, iWndY + pnlButton.Location.Y + btnCancel.Location.Y, SRCCOPY);
+                    iWndX + Module1.LSRound((float)(btnCancel.Location.X * dzoomFactor)), iWndY + Module1.LSRound((float)((pnlButton.Location.Y + btnCancel.Location.Y) * dzoomFactor)), SRCCOPY);
 
 
                 /* Suche eine Pixel im Button */
@@ -549,8 +549,9 @@ namespace APMPGUI
                 /* Speicher freigeben */
                 if (hBmp2 != null)
                 {
-                    // Deleting hBmp2 while it is still selected in hdc is a GDI rule breach, and
-                    // the call may fail. It is tied to the order of the release steps below.
+                    // The DC's first bitmap goes back in, so neither hBmp2 nor hBmp is selected
+                    // when it is deleted.
+                    Module1.SelectObject(hdc, hBmpOld);
                     Module1.DeleteObject((void*)hBmp2);
                 }
                 hBmp2 = (HBITMAP__*)null;
@@ -870,8 +871,8 @@ namespace APMPGUI
         }
         /// <summary>
         /// Runs on a worker thread and only asks for GUI refreshes. It stops when
-        /// m_bUpdateThreadRun is cleared or a close is requested. CancelAsync does not stop this
-        /// loop because CancellationPending is never read.
+        /// m_bUpdateThreadRun is cleared or a close is requested, and after one last refresh when
+        /// CancelAsync (Cancel or ESC) asks it to.
         /// </summary>
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -882,7 +883,12 @@ namespace APMPGUI
                 {
                     break;
                 }
+                bool bCancel = backgroundWorker.CancellationPending;
                 backgroundWorker.ReportProgress(0);
+                if (bCancel == true)
+                {
+                    break;
+                }
                 Module1.LSM_SleepMilliSeconds(100);
             }
             m_bUpdateThreadRun = false;

@@ -8,11 +8,11 @@ namespace APMPGUI
     /// native owner pointer that is passed to Module1.sre on creation and to Module1.srf on
     /// dispose.
     /// </summary>
-    public unsafe class LSMessageFilter : IMessageFilter, IDisposable
+    public unsafe class LSSafeMessageFilter : IMessageFilter, IDisposable
     {
         GUIDlgSafe FOwner;
         TLSOwner* m_pLSOwner;
-        public LSMessageFilter(TLSOwner* pLSOwner, GUIDlgSafe aOwner)
+        public LSSafeMessageFilter(TLSOwner* pLSOwner, GUIDlgSafe aOwner)
         {
             m_pLSOwner = pLSOwner;
             if (m_pLSOwner != null)
