@@ -137,10 +137,11 @@ namespace Tests
             Assert.True(m_Form.Visible);
             // A tray icon without an image is never shown.
             Assert.NotNull(FormDriver.Field<NotifyIcon>(m_Form, "CryptBoxTray").Icon);
-            // The crypt service is not installed here: its entries stay hidden.
+            // The crypt service is not installed here: only its start entry is offered.
             m_pCryptBox->bUseRestCrypt = true;
             FormDriver.Call(m_Form, "tmrStatus_Tick", null, EventArgs.Empty);
-            Assert.False(FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripButtonServiceStart").Available || FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripButtonServiceStop").Available);
+            Assert.True(FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripButtonServiceStart").Available);
+            Assert.False(FormDriver.Field<ToolStripMenuItem>(m_Form, "toolStripButtonServiceStop").Available);
         }
 
         [Fact]

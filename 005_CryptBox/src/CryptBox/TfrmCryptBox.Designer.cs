@@ -1440,7 +1440,7 @@ namespace CryptBox {
             bool bSelected=false;
             
             if (e!=null) {
-                bSelected=e.IsSelected;
+                bSelected=e.IsSelected||lvCryptBox.SelectedItems.Count>0;
             }
             toolStripButtonNewFolderLV.Enabled=!bSelected;
             toolStripButtonNewFileLV.Enabled=!bSelected;
@@ -1580,10 +1580,10 @@ namespace CryptBox {
 
         private void toolStripButtonClose2_Click(object sender, EventArgs e) {
             btnCancelProgress_Click(sender, e);
+            toolStripButtonClose_Click(sender, e);
             if (WindowState!=FormWindowState.Minimized) {
                 WindowState=FormWindowState.Minimized;
             }
-            toolStripButtonClose_Click(sender, e);
         }
 
         private unsafe void tmrPaste_Tick(object sender, EventArgs e) {
@@ -1646,7 +1646,7 @@ namespace CryptBox {
                         }
                         toolStripButtonServiceStop.Visible=bCheck;
                     } else {
-                        if (m_pCryptBox->bUseRestCrypt&&LSServiceRunning(m_pLSOwner)) {
+                        if (m_pCryptBox->bUseRestCrypt&&!LSServiceRunning(m_pLSOwner)) {
                             bCheck=true;
                         } else {
                             bCheck=false;
