@@ -234,7 +234,7 @@ if (((flags&2)) == 0)
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = def;
+ths.ForeColor = def;
 }
 else
 {
@@ -271,9 +271,8 @@ if (((flags&2)) == 0)
 {
 if (dwOption == (1)) 
 {
-// The Transparent value is overwritten at once by def, so only def takes effect.
 ths.BackColor = System.Drawing.Color.Transparent;
-ths.BackColor = def;
+ths.ForeColor = def;
 }
 else
 {

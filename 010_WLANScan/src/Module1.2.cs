@@ -383,7 +383,7 @@ unsafe partial class Module1
 		uint uToolmk = e->dwFlags;
 		if((uToolmk & 2) == 0)
 		{
-			if(dwOption == 1) ths.BackColor = def;
+			if(dwOption == 1) ths.ForeColor = def;
 			else
 			{
 				if((uToolmk & 4) != 0)
@@ -410,10 +410,8 @@ unsafe partial class Module1
 		{
 			if(dwOption == 1)
 			{
-				// The Transparent assignment is overwritten at once by def, so only def takes
-				// effect.
 				ths.BackColor = Color.Transparent;
-				ths.BackColor = def;
+				ths.ForeColor = def;
 			}
 			else
 			{
