@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>BackupBox's own record: elevation and the update-check entry that the form reads;
-/// 001 reads the "job done" byte at 9524 and the tools record at 9528.</summary>
+/// RunJobAction clears the "job done" byte and hands the tools record on.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 9536)]
 public unsafe struct TBackupBox
 {
@@ -42,7 +42,7 @@ internal unsafe partial class Module1
     /// Starts a job action for the named job of the job file: 2 backs it up (or syncs it), 4
     /// restores it. The job runs in the background; its end sets the job-done byte.
     /// </summary>
-    internal static bool aqv(TZenritorTools* pTools, int dwAction, IntPtr pJobName)
+    internal static bool StartJobAction(TZenritorTools* pTools, int dwAction, IntPtr pJobName)
     {
         string name = Marshal.PtrToStringAnsi(pJobName);
         if (pTools == null || pTools->bRunning != 0 || (dwAction != 2 && dwAction != 4))

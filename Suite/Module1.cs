@@ -10,11 +10,11 @@ internal unsafe partial class Module1
 /// bit 4 or bit 8 is set.
 /// </summary>
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.LinkLabel ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.LinkLabel control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -23,29 +23,29 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = def;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = def;
 // LinkColor follows ForeColor so the link text stays in the same colour as the rest of the label.
-ths.LinkColor = ths.ForeColor;
+control.LinkColor = control.ForeColor;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
-ths.LinkColor = ths.ForeColor;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
+control.LinkColor = control.ForeColor;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
-ths.LinkColor = ths.ForeColor;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
+control.LinkColor = control.ForeColor;
 }
 }
 }
@@ -54,11 +54,11 @@ return result ;
 
 
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.Label ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.Label control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -67,36 +67,36 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = def;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
 }
 }
 return result ;
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ComboBox ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ComboBox control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -105,24 +105,24 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = def;
+control.BackColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.SystemColors.Window;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.SystemColors.Window;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.SystemColors.Window;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.SystemColors.Window;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
 }
 }
@@ -133,11 +133,11 @@ return result ;
 /// made visible even when bit 2 skips all colouring.
 /// </summary>
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ToolStrip ths, uint dwOption, System.Drawing.Color defBack, System.Drawing.Color defFore) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ToolStrip control, uint dwOption, System.Drawing.Color defBack, System.Drawing.Color defFore) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -146,40 +146,40 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (2)) 
 {
-ths.BackColor = defBack;
-ths.ForeColor = defFore;
+control.BackColor = defBack;
+control.ForeColor = defFore;
 }
  else
 if (dwOption == (1))
 {
-ths.BackColor = defBack;
+control.BackColor = defBack;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
+control.BackColor = System.Drawing.SystemColors.Control;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
+control.BackColor = System.Drawing.SystemColors.Control;
 }
 }
 }
-ths.Visible = true ;
+control.Visible = true ;
 return result ;
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ToolStripLabel ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ToolStripLabel control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -188,39 +188,39 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = def;
-ths.LinkColor = ths.ForeColor;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = def;
+control.LinkColor = control.ForeColor;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
-ths.LinkColor = ths.ForeColor;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
+control.LinkColor = control.ForeColor;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
-ths.LinkColor = ths.ForeColor;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
+control.LinkColor = control.ForeColor;
 }
 }
 }
 return result ;
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ToolStripDropDownButton ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ToolStripDropDownButton control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -229,35 +229,35 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.ForeColor = def;
+control.ForeColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
 }
 }
 return result ;
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ToolStripSeparator ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ToolStripSeparator control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -266,36 +266,36 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = def;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
 }
 }
 return result ;
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.Splitter ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.Splitter control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -304,24 +304,24 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = def;
+control.BackColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.SystemColors.Control;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.SystemColors.Control;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
 }
 }
@@ -332,11 +332,11 @@ return result ;
 /// disabled, so the colour is decided when this runs and does not follow later changes to Enabled.
 /// </summary>
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.TreeView ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.TreeView control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -345,57 +345,57 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-if (ths.Enabled) 
+if (control.Enabled) 
 {
-ths.BackColor = System.Drawing.SystemColors.Window;
+control.BackColor = System.Drawing.SystemColors.Window;
 }
 else
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
+control.BackColor = System.Drawing.SystemColors.Control;
 }
-ths.ForeColor = def;
+control.ForeColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-if (ths.Enabled) 
+if (control.Enabled) 
 {
-ths.BackColor = System.Drawing.SystemColors.Window;
+control.BackColor = System.Drawing.SystemColors.Window;
 }
 else
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
+control.BackColor = System.Drawing.SystemColors.Control;
 }
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-if (ths.Enabled) 
+if (control.Enabled) 
 {
-ths.BackColor = System.Drawing.SystemColors.Window;
+control.BackColor = System.Drawing.SystemColors.Window;
 }
 else
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
+control.BackColor = System.Drawing.SystemColors.Control;
 }
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
 }
 }
 return result ;
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ListView ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.ListView control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -404,57 +404,57 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-if (ths.Enabled) 
+if (control.Enabled) 
 {
-ths.BackColor = System.Drawing.SystemColors.Window;
+control.BackColor = System.Drawing.SystemColors.Window;
 }
 else
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
+control.BackColor = System.Drawing.SystemColors.Control;
 }
-ths.ForeColor = def;
+control.ForeColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-if (ths.Enabled) 
+if (control.Enabled) 
 {
-ths.BackColor = System.Drawing.SystemColors.Window;
+control.BackColor = System.Drawing.SystemColors.Window;
 }
 else
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
+control.BackColor = System.Drawing.SystemColors.Control;
 }
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-if (ths.Enabled) 
+if (control.Enabled) 
 {
-ths.BackColor = System.Drawing.SystemColors.Window;
+control.BackColor = System.Drawing.SystemColors.Window;
 }
 else
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
+control.BackColor = System.Drawing.SystemColors.Control;
 }
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
 }
 }
 return result ;
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.CheckBox ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.CheckBox control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -463,36 +463,36 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = def;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
 }
 }
 return result ;
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.RadioButton ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.RadioButton control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -501,25 +501,25 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = def;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.Color.Transparent;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.Color.Transparent;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
 }
 }
@@ -528,11 +528,11 @@ return result ;
 
 
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.TrackBar ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.TrackBar control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -541,33 +541,33 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = def;
+control.BackColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
+control.BackColor = System.Drawing.SystemColors.Control;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
+control.BackColor = System.Drawing.SystemColors.Control;
 }
 }
 }
 return result ;
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.PictureBox ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.PictureBox control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -576,33 +576,33 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = def;
+control.BackColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.Color.Transparent;
+control.BackColor = System.Drawing.Color.Transparent;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.Color.Transparent;
+control.BackColor = System.Drawing.Color.Transparent;
 }
 }
 }
 return result ;
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.TabPage ths, uint dwOption, System.Drawing.Color def) 
+internal static bool SetControlColors(APMGUIDesign* design, System.Windows.Forms.TabPage control, uint dwOption, System.Drawing.Color def) 
 {
 bool result ;
 uint flags ;
-if ((ths) != null) 
+if ((control) != null) 
 {
 result = true;
 }
@@ -611,24 +611,24 @@ else
 result = false;
 return result ;
 }
-flags = (uint)(*(int*)(((nint)(design)) + 4));
+flags = design->dwFlags;
 if (((flags&2)) == 0) 
 {
 if (dwOption == (1)) 
 {
-ths.BackColor = def;
+control.BackColor = def;
 }
 else
 {
 if (((flags&4)) != 0) 
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.SystemColors.Control;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
-if ((*(int*)(((nint)(design)) + 4) & 8)!= 0)
+if ((design->dwFlags & 8)!= 0)
 {
-ths.BackColor = System.Drawing.SystemColors.Control;
-ths.ForeColor = System.Drawing.SystemColors.WindowText;
+control.BackColor = System.Drawing.SystemColors.Control;
+control.ForeColor = System.Drawing.SystemColors.WindowText;
 }
 }
 }
@@ -790,8 +790,8 @@ dst += 1;
 while (ch != 0);
 }
 }
-*(int*)(((nint)(list)) + 512) = ((int)(dwCurP));
-*(int*)(((nint)(list)) + 516) = ((int)(dwMaxP));
+list->dwCurP = (int)dwCurP;
+list->dwMaxP = (int)dwMaxP;
 // Unlike the file names, the job name is copied with no length check, so the caller must keep it
 // within the space that starts at offset 520.
 if (pJobName != null) 
@@ -929,7 +929,7 @@ if (node.Tag != null)
 job = ((TBackupJob)(node.Tag));
 if (job != null) 
 {
-((System.IDisposable)(job)).Dispose();
+job.Dispose();
 }
 // The Tag is cleared after disposing, so a later pass over the same node does not dispose the same
 // job again.
@@ -950,7 +950,7 @@ if (pNode.Nodes[index].Tag != null)
 job = ((TBackupJob)(pNode.Nodes[index].Tag));
 if (job != null) 
 {
-((System.IDisposable)(job)).Dispose();
+job.Dispose();
 }
 pNode.Nodes[index].Tag = null;
 }
@@ -971,7 +971,7 @@ return true ;
 internal static bool RunJobAction(TBackupBox* box, TBackupJob pBackupJob) 
 {
 bool result;
-*(bool*)(((nint)(box)) + 9524) = false;
+box->bJobDone = false;
 if ((pBackupJob == null) || !(pBackupJob.bValid)) 
 {
 result = false;
@@ -980,7 +980,7 @@ else
 {
 // Action code 2 and the job name are passed to the tool layer held at offset 9528; the result of
 // that call is returned as is.
-result = aqv(*(TZenritorTools**)(((nint)(box)) + 9528), 2, pBackupJob.pName);
+result = StartJobAction(box->pTools, 2, pBackupJob.pName);
 }
 return result ;
 }
@@ -988,7 +988,7 @@ return result ;
 internal static bool RunJobSecondAction(TBackupBox* box, TBackupJob pBackupJob) 
 {
 bool result;
-*(bool*)(((nint)(box)) + 9524) = false;
+box->bJobDone = false;
 if ((pBackupJob == null) || !(pBackupJob.bValid)) 
 {
 result = false;
@@ -996,7 +996,7 @@ result = false;
 else
 {
 // Same as RunJobAction except that it passes action code 4.
-result = aqv(*(TZenritorTools**)(((nint)(box)) + 9528), 4, pBackupJob.pName);
+result = StartJobAction(box->pTools, 4, pBackupJob.pName);
 }
 return result ;
 }
