@@ -1,76 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-// BackupBox's own filter: in its program's namespace, beside CryptBox's namesake.
-namespace BackupBox
-{
-public class LSPreMessage : System.Windows.Forms.IMessageFilter, System.IDisposable
-{
-    private unsafe TLSOwner *m_pLSOwner;
-
-    private global::BackupBox.TfrmBackupBox m_pOwner;
-
-    public unsafe LSPreMessage(TLSOwner *pLSOwner, global::BackupBox.TfrmBackupBox pOwner)
-    {
-        this.m_pLSOwner = pLSOwner;
-        // The Module1.LockLSObjRef call is skipped for a null pointer, and ReleaseOwner skips Module1.ReleaseLSObjRef
-        // on the same test, so calls on a given non-null owner come in pairs.
-        if (this.m_pLSOwner != default(TLSOwner *))
-        {
-            Module1.LockLSObjRef(this.m_pLSOwner);
-        }
-
-        this.m_pOwner = pOwner;
-    }
-
-    private unsafe void ReleaseOwner()
-    {
-        if (this.m_pLSOwner != default(TLSOwner *))
-        {
-            Module1.ReleaseLSObjRef(this.m_pLSOwner);
-        }
-
-        // The pointer is cleared after release, so a second Dispose does not call ReleaseLSObjRef again.
-        this.m_pLSOwner = default(TLSOwner *);
-    }
-
-    public virtual bool PreFilterMessage(ref System.Windows.Forms.Message m)
-    {
-        bool handled;
-        handled = false;
-        // Only message 2035 is handled and consumed; every other message returns false, so it
-        // still reaches its normal target.
-        if ((m.Msg == 2035))
-        {
-            handled = true;
-            this.m_pOwner.DoShowNormal();
-        }
-
-        return handled;
-    }
-
-    /// <summary>
-    /// Only the disposing path releases the owner; there is no finalizer, so an undisposed filter
-    /// never calls ReleaseLSObjRef.
-    /// </summary>
-    protected virtual void Dispose(bool A_0)
-    {
-        if (A_0)
-        {
-            this.ReleaseOwner();
-        }
-    }
-
-    public void Dispose()
-    {
-        this.Dispose(true);
-        System.GC.SuppressFinalize(this);
-    }
-
-}
-
-}
-
 namespace BackupBoxService
 {
     public partial class BackupBoxServiceWinService : System.ServiceProcess.ServiceBase
@@ -94,12 +24,7 @@ namespace BackupBoxService
             Module1.g_pLSOwner = default(TLSOwner *);
             if (this.components != null)
             {
-                System.IDisposable disposable = this.components;
-
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                this.components.Dispose();
             }
         }
 
@@ -131,20 +56,17 @@ namespace BackupBoxService
 
         protected override void OnStart(string[] args)
         {
-            System.Threading.ThreadStart start;
-            start = default(System.Threading.ThreadStart);
-            start = this.ServiceMain;
             // The event is created before the thread starts because ServiceMain calls WaitOne on
             // it straight away and would meet null otherwise.
             this.m_shutdownEvent = new System.Threading.ManualResetEvent(false);
-            this.m_thread = new System.Threading.Thread(start);
+            this.m_thread = new System.Threading.Thread(this.ServiceMain);
             this.m_thread.Start();
         }
 
         protected override void OnStop()
         {
-            // Only clears Module1.g_sbSerRun. m_shutdownEvent is never set in the shown code, so
-            // stopping the worker depends on how DoRunSer reacts to this flag.
+            // Only clears Module1.g_sbSerRun. m_shutdownEvent is never set, so stopping the worker
+            // depends on how DoRunSer reacts to this flag.
             if (Module1.g_sbSerRun)
             {
                 Module1.g_sbSerRun = false;
@@ -154,9 +76,7 @@ namespace BackupBoxService
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected void ServiceMain()
         {
-            bool expected;
             bool stop;
-            expected = true;
             stop = false;
             bool failed = false;
             while (true)
@@ -167,7 +87,7 @@ namespace BackupBoxService
                     // event ends the loop without running. After a failure this wait is skipped,
                     // so the retry follows only the 500 passed to Module1.LSM_SleepMilliSeconds.
                     stop = this.m_shutdownEvent.WaitOne(10000, true);
-                    if ((stop == expected))
+                    if (stop)
                     {
                         break;
                     }
@@ -189,7 +109,7 @@ namespace BackupBoxService
 
                 // A run that returns without throwing sets stop, so the routine runs at most once
                 // per thread start; only an exception leads to another pass.
-                if ((stop == expected))
+                if (stop)
                 {
                     break;
                 }
@@ -199,9 +119,9 @@ namespace BackupBoxService
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 // base.Dispose sits in finally so the ServiceBase teardown still runs if releasing
                 // resources throws.
@@ -252,12 +172,7 @@ namespace BackupBoxService
             Module1.g_pLSOwner = default(TLSOwner *);
             if (this.components != null)
             {
-                System.IDisposable disposable = this.components;
-
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                this.components.Dispose();
             }
         }
 
@@ -297,9 +212,9 @@ namespace BackupBoxService
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
