@@ -68,7 +68,7 @@ public class TBackupXML: System.IDisposable
         }
         // Nulling the pointer makes a repeated Dispose skip the release instead of passing the same owner
         // to it twice.
-        this.m_pLSOwner = (TLSOwner*)null;
+        this.m_pLSOwner = null;
     }
 
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
