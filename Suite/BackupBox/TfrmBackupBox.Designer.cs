@@ -1745,8 +1745,7 @@ namespace BackupBox
         public bool OnMouseOverManuellBack()
         {
             Cursor = Cursors.Hand;
-            string text = new(Module1.XLS_TXT_MANUELL_BACKUP(m_pLSOwner));
-            lblInfo.Text = text;
+            lblInfo.Text = new string(Module1.XLS_TXT_MANUELL_BACKUP(m_pLSOwner));
             return true;
         }
 
@@ -1754,8 +1753,7 @@ namespace BackupBox
         public bool OnMouseOverAutoBack()
         {
             Cursor = Cursors.Hand;
-            string text = new(Module1.XLS_TXT_AUTO_BACKUP(m_pLSOwner));
-            lblInfo.Text = text;
+            lblInfo.Text = new string(Module1.XLS_TXT_AUTO_BACKUP(m_pLSOwner));
             return true;
         }
 
@@ -1763,8 +1761,7 @@ namespace BackupBox
         public bool OnMouseOverManuellSync()
         {
             Cursor = Cursors.Hand;
-            string text = new(Module1.XLS_TXT_MANUELL_SYNC(m_pLSOwner));
-            lblInfo.Text = text;
+            lblInfo.Text = new string(Module1.XLS_TXT_MANUELL_SYNC(m_pLSOwner));
             return true;
         }
 
@@ -1772,8 +1769,7 @@ namespace BackupBox
         public bool OnMouseOverAutoSync()
         {
             Cursor = Cursors.Hand;
-            string text = new(Module1.XLS_TXT_AUTO_SYNC(m_pLSOwner));
-            lblInfo.Text = text;
+            lblInfo.Text = new string(Module1.XLS_TXT_AUTO_SYNC(m_pLSOwner));
             return true;
         }
 
@@ -1781,22 +1777,20 @@ namespace BackupBox
         public bool OnMouseRadioButtonLeave()
         {
             Cursor = Cursors.Default;
-            string text = new(Module1.XLS_INFO_BACKUPBOX(m_pLSOwner));
-            lblInfo.Text = text;
+            lblInfo.Text = new string(Module1.XLS_INFO_BACKUPBOX(m_pLSOwner));
             return true;
         }
 
         [return: MarshalAs(UnmanagedType.U1, SizeConst = 1)]
         public bool OnHome()
         {
-            TabPage tabPage = tabHome;
-            if (tabControl.SelectedTab == tabPage)
+            if (tabControl.SelectedTab == tabHome)
             {
                 OnTabControlSelected();
             }
             else
             {
-                tabControl.SelectTab(tabPage);
+                tabControl.SelectTab(tabHome);
             }
             return true;
         }
@@ -1804,14 +1798,13 @@ namespace BackupBox
         [return: MarshalAs(UnmanagedType.U1, SizeConst = 1)]
         public bool OnLog()
         {
-            TabPage tabPage = tabLog;
-            if (tabControl.SelectedTab == tabPage)
+            if (tabControl.SelectedTab == tabLog)
             {
                 OnTabControlSelected();
             }
             else
             {
-                tabControl.SelectTab(tabPage);
+                tabControl.SelectTab(tabLog);
             }
             return true;
         }
@@ -1819,14 +1812,13 @@ namespace BackupBox
         [return: MarshalAs(UnmanagedType.U1, SizeConst = 1)]
         public bool OnSettings()
         {
-            TabPage tabPage = tabSettings;
-            if (tabControl.SelectedTab == tabPage)
+            if (tabControl.SelectedTab == tabSettings)
             {
                 OnTabControlSelected();
             }
             else
             {
-                tabControl.SelectTab(tabPage);
+                tabControl.SelectTab(tabSettings);
             }
             return true;
         }
@@ -2391,14 +2383,14 @@ namespace BackupBox
 
         private void tvJobs_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 e.Handled = true;
             }
-            else if (e.KeyValue == 27)
+            else if (e.KeyCode == Keys.Escape)
             {
             }
-            else if (e.KeyValue == 46)
+            else if (e.KeyCode == Keys.Delete)
             {
                 if (toolStripButtonRmvJob.Enabled)
                 {
@@ -2406,7 +2398,7 @@ namespace BackupBox
                 }
                 e.Handled = true;
             }
-            else if (e.KeyValue == 116)
+            else if (e.KeyCode == Keys.F5)
             {
                 if (tbbtnRunAsAdmin.Enabled)
                 {
@@ -2418,14 +2410,14 @@ namespace BackupBox
 
         private void tvLogJobs_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 e.Handled = true;
             }
-            else if (e.KeyValue == 27)
+            else if (e.KeyCode == Keys.Escape)
             {
             }
-            else if (e.KeyValue == 46)
+            else if (e.KeyCode == Keys.Delete)
             {
                 if (toolStripButtonRmvLog.Enabled)
                 {
@@ -2433,7 +2425,7 @@ namespace BackupBox
                 }
                 e.Handled = true;
             }
-            else if (e.KeyValue == 116)
+            else if (e.KeyCode == Keys.F5)
             {
                 if (tbbtnRunAsAdmin.Enabled)
                 {
@@ -2464,10 +2456,9 @@ namespace BackupBox
         {
             if (Visible)
             {
-                TextBox textBox = tbSrcDir;
-                if (textBox is not null && textBox.Text is not null)
+                if (tbSrcDir is not null && tbSrcDir.Text is not null)
                 {
-                    sbyte* ptr = (sbyte*)(nint)Marshal.StringToHGlobalAnsi(tbSrcDir.Text.ToString());
+                    sbyte* ptr = (sbyte*)(nint)Marshal.StringToHGlobalAnsi(tbSrcDir.Text);
                     if (ptr is not null)
                     {
                         OnSelSrcDir(false, ptr);
@@ -2481,10 +2472,9 @@ namespace BackupBox
         {
             if (Visible)
             {
-                TextBox textBox = tbTrgDir;
-                if (textBox is not null && textBox.Text is not null)
+                if (tbTrgDir is not null && tbTrgDir.Text is not null)
                 {
-                    sbyte* ptr = (sbyte*)(nint)Marshal.StringToHGlobalAnsi(tbTrgDir.Text.ToString());
+                    sbyte* ptr = (sbyte*)(nint)Marshal.StringToHGlobalAnsi(tbTrgDir.Text);
                     if (ptr is not null)
                     {
                         OnSelTrgDir(false, ptr);
@@ -2539,8 +2529,7 @@ namespace BackupBox
         {
             if (e is not null && e.Button == MouseButtons.Left)
             {
-                Point point = e.Location;
-                m_LocPoint = point;
+                m_LocPoint = e.Location;
                 m_bLocPointValid = true;
             }
         }
@@ -2549,12 +2538,8 @@ namespace BackupBox
         {
             if (m_bLocPointValid && e is not null && e.Button == MouseButtons.Left)
             {
-                Point location = e.Location;
-                int num = Left - m_LocPoint.X;
-                Left = location.X + num;
-                location = e.Location;
-                int num2 = Top - m_LocPoint.Y;
-                Top = location.Y + num2;
+                Left = e.Location.X + Left - m_LocPoint.X;
+                Top = e.Location.Y + Top - m_LocPoint.Y;
             }
         }
 
