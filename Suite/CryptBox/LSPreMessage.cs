@@ -46,8 +46,7 @@ public class LSPreMessage : IMessageFilter, IDisposable
             m_pOwner.DoShowNormal();
         }
 
-        bool result = handled;
-        return result;
+        return handled;
     }
 
     protected virtual void Dispose(bool disposing)

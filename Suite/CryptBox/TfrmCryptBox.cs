@@ -158,12 +158,12 @@ namespace CryptBox
         /// <summary>A tree node for a box folder, with its record in the tree's list.</summary>
         private unsafe TreeNode FolderNode(string path, TLSList* pTVFIDList)
         {
-            var item = (PCrypttem*)LSM_GetMemAndClear((ulong)sizeof(PCrypttem));
+            var item = (PCryptItem*)LSM_GetMemAndClear((ulong)sizeof(PCryptItem));
             byte[] full = System.Text.Encoding.Default.GetBytes(path), name = System.Text.Encoding.Default.GetBytes(Path.GetFileName(path));
             Marshal.Copy(full, 0, (IntPtr)item->Path, Math.Min(full.Length, 255));
             Marshal.Copy(name, 0, (IntPtr)item->Name, Math.Min(name.Length, 255));
             LSList_Add(pTVFIDList, item);
-            var node = new TreeNode(Path.GetFileName(path)) { Tag = new TCryptBoxItem { bValid = true, pCrypttem = item } };
+            var node = new TreeNode(Path.GetFileName(path)) { Tag = new TCryptBoxItem { bValid = true, pCryptItem = item } };
             foreach (string sub in Directory.GetDirectories(path).OrderBy(d => d, StringComparer.OrdinalIgnoreCase))
                 node.Nodes.Add(FolderNode(sub, pTVFIDList));
             return node;
@@ -189,7 +189,7 @@ namespace CryptBox
                 ptv.Nodes[0].Expand();
                 ptv.EndUpdate();
             }
-            var item = (PCrypttem*)LSM_GetMemAndClear((ulong)sizeof(PCrypttem));
+            var item = (PCryptItem*)LSM_GetMemAndClear((ulong)sizeof(PCryptItem));
             byte[] bytes = System.Text.Encoding.Default.GetBytes(Path.GetFileName(path));
             Marshal.Copy(bytes, 0, (IntPtr)item->Name, Math.Min(bytes.Length, 255));
             TreeNode node = DoFindTreeViewNode(ptv, item, 1);
@@ -226,11 +226,11 @@ namespace CryptBox
         {
             if (treeNode.Tag is TCryptBoxItem item && item.bValid && dwType == 1)
             {
-                void* pItem = item.pCrypttem;
+                void* pItem = item.pCryptItem;
                 if (bOwnAlloc)
                 {
-                    pItem = LSM_GetMemAndClear((ulong)sizeof(PCrypttem));
-                    memcpy(pItem, item.pCrypttem, (uint)sizeof(PCrypttem));
+                    pItem = LSM_GetMemAndClear((ulong)sizeof(PCryptItem));
+                    memcpy(pItem, item.pCryptItem, (uint)sizeof(PCryptItem));
                 }
                 LSList_Add(pLSList, pItem);
             }
@@ -339,7 +339,7 @@ namespace CryptBox
         private unsafe void tvCryptBox_AfterSelect(object sender, TreeViewEventArgs e)
         {
             if (e.Node?.Tag is TCryptBoxItem item && item.bValid && m_bEnable)
-                ShowFolder(new string(item.pCrypttem->Path));
+                ShowFolder(new string(item.pCryptItem->Path));
         }
 
         private void tvCryptBox_BeforeExpand(object sender, TreeViewCancelEventArgs e)

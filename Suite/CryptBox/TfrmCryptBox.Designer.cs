@@ -165,7 +165,7 @@ namespace CryptBox {
         public bool m_bLocPointValid;
         public Point m_LocPoint;
         public FormBorderStyle m_FormBorderStyle;
-        public ValueType m_iCurColumn;
+        public int m_iCurColumn;
 
         private void InitializeComponent() {
             components=new System.ComponentModel.Container();
@@ -914,9 +914,9 @@ namespace CryptBox {
 				       return (PAPMExplorerItem*)LSList_GetItem(pList, (uint)Index);
         }
 
-        public unsafe PCrypttem* GetCrypttem(TLSList* pTVFIDList, int Index) {
+        public unsafe PCryptItem* GetCryptItem(TLSList* pTVFIDList, int Index) {
             if (pTVFIDList!=null&&(uint)Index<LSList_GetCount(pTVFIDList)) {
-                return (PCrypttem*)LSList_GetItem(pTVFIDList, (uint)Index);
+                return (PCryptItem*)LSList_GetItem(pTVFIDList, (uint)Index);
             }
             return null;
         }
@@ -928,16 +928,16 @@ namespace CryptBox {
         }
 
         public unsafe int GetPIDLSize(_ITEMIDLIST* IDList) {
-            int m_iSize=0;
+            int iSize=0;
 
             if (IDList!=null) {
-                m_iSize=2;
+                iSize=2;
                 while(*(UInt16*)IDList!=0) {
-                    m_iSize=m_iSize+*(UInt16*)IDList;
+                    iSize=iSize+*(UInt16*)IDList;
                     IDList=NextPIDL(IDList);
                 }
             }
-            return m_iSize;
+            return iSize;
         }
 
         public unsafe _ITEMIDLIST* StripLastID(_ITEMIDLIST* IDList) {
@@ -990,7 +990,7 @@ namespace CryptBox {
             return pPIDL;
         }
 
-        public ListViewItem GetFirstSelcted(ListView pLV) {
+        public ListViewItem GetFirstSelected(ListView pLV) {
             ListViewItem pItem=null;
             System.Collections.IEnumerator pIEnumerator=null;
             bool bSuccess=false;
@@ -1029,17 +1029,17 @@ namespace CryptBox {
 
         public unsafe void CallRecursive(TreeView treeView, TreeNodeCollection pNodes, TLSList* pLSList, UInt32 dwType, [MarshalAs(UnmanagedType.U1)]bool bOwnAlloc) {
             System.Collections.IEnumerator myEnumerator=null;
-            TreeNodeCollection m_TreeNodes=null;
+            TreeNodeCollection treeNodes=null;
     
             myEnumerator=null;
             TreeNode tn=null;
-            m_TreeNodes=null;
+            treeNodes=null;
             if (pNodes!=null) {
-                m_TreeNodes=pNodes;
+                treeNodes=pNodes;
             } else {
-                m_TreeNodes=treeView.Nodes;
+                treeNodes=treeView.Nodes;
             }
-            myEnumerator = m_TreeNodes.GetEnumerator();
+            myEnumerator = treeNodes.GetEnumerator();
             while (myEnumerator!=null&&myEnumerator.MoveNext()) {
                 tn = (TreeNode)myEnumerator.Current;
                 SetRecursive(tn, pLSList, dwType, bOwnAlloc);
@@ -1060,7 +1060,7 @@ namespace CryptBox {
             bool bSuccess;
             TCryptBoxItem pTCryptBoxItem=null;
             TreeNode FoundNode=null;
-            PCrypttem* ppCryptIt;
+            PCryptItem* ppCryptIt;
             System.Collections.IEnumerator myEnumerator=null;
             TreeNode tn=null;
 
@@ -1069,9 +1069,9 @@ namespace CryptBox {
                 bSuccess=true;
                 switch(dwType) {
                 case 1:
-                    ppCryptIt=(PCrypttem*)pItem;
+                    ppCryptIt=(PCryptItem*)pItem;
                     pTCryptBoxItem=(TCryptBoxItem)treeNode.Tag;
-                    if (pTCryptBoxItem!=null&&pTCryptBoxItem.pCrypttem!=null&&_stricmp((sbyte*)pTCryptBoxItem.pCrypttem+777, (sbyte*)ppCryptIt+777)==0) {
+                    if (pTCryptBoxItem!=null&&pTCryptBoxItem.pCryptItem!=null&&_stricmp(pTCryptBoxItem.pCryptItem->Name, ppCryptIt->Name)==0) {
                         bSuccess=true;
                     } else {
                         bSuccess=false;
@@ -1354,7 +1354,7 @@ namespace CryptBox {
             if (e.KeyValue==(int)Keys.Return) { /* Enter pressed */
                 lvCryptBox_DoubleClick(sender, e);
                 e.Handled = true;
-            } else if (e.KeyValue==27) { /* ESC pressed */
+            } else if (e.KeyValue==(int)Keys.Escape) { /* ESC pressed */
                 btnCancelProgress_Click(sender, null);
                 e.Handled=true;
             } else if (e.KeyValue==(int)Keys.Delete) { /* Del pressed */
@@ -1375,18 +1375,18 @@ namespace CryptBox {
         
         private unsafe void tvCryptBox_DoubleClick(object sender, EventArgs e) {
             TCryptBoxItem pTCryptBoxItem=null;
-            PCrypttem* pCurCryptIt=null;
+            PCryptItem* pCurCryptIt=null;
 
             if (tvCryptBox!=null&&tvCryptBox.SelectedNode!=null) {
                 pCurCryptIt=null;
                 if (tvCryptBox.SelectedNode!=null) {
                     pTCryptBoxItem=(TCryptBoxItem)tvCryptBox.SelectedNode.Tag;
                     if (pTCryptBoxItem!=null&&pTCryptBoxItem.bValid) {
-                        pCurCryptIt=pTCryptBoxItem.pCrypttem;
+                        pCurCryptIt=pTCryptBoxItem.pCryptItem;
                     }
                 }
                 if (pCurCryptIt!=null) {
-                    SetFullPath(tvCryptBox, m_pTVFIDList, m_FIShellFolder, m_FIDesktopFolder, m_FPIDL, (sbyte*)pCurCryptIt+521, false);
+                    SetFullPath(tvCryptBox, m_pTVFIDList, m_FIShellFolder, m_FIDesktopFolder, m_FPIDL, pCurCryptIt->Path, false);
                 }
             }
         }
@@ -1402,7 +1402,7 @@ namespace CryptBox {
         private void toolStripButtonRename_Click(object sender, EventArgs e) {
             ListViewItem pLVItem=null;
     
-            pLVItem=GetFirstSelcted(lvCryptBox);
+            pLVItem=GetFirstSelected(lvCryptBox);
             if (pLVItem!=null) {
                 lvCryptBox.LabelEdit=true;
                 pLVItem.BeginEdit();
@@ -1681,7 +1681,7 @@ namespace CryptBox {
                 } else {
                     m_bOrderMode=true;
                 }
-                switch(Convert.ToInt32(m_iCurColumn)) {
+                switch(m_iCurColumn) {
                 case 1:
                     iSortType=3;
                     break;
@@ -1706,23 +1706,16 @@ namespace CryptBox {
         }
 
         private void toolStrip_MouseDown(object sender, MouseEventArgs e) {
-            Point pt;
-					
             if (e!=null&&e.Button==MouseButtons.Left) {
-                pt=e.Location;
-                m_LocPoint=pt;
+                m_LocPoint=e.Location;
                 m_bLocPointValid=true;
             }
         }
 
         private void toolStrip_MouseMove(object sender, MouseEventArgs e) {
-            Point pt;
-            
             if (m_bLocPointValid && e!=null && e.Button==MouseButtons.Left) {
-                pt=e.Location;
-                Left=Left+(pt.X-m_LocPoint.X);
-                pt=e.Location;
-                Top=Top+(pt.Y-m_LocPoint.Y);
+                Left=Left+(e.Location.X-m_LocPoint.X);
+                Top=Top+(e.Location.Y-m_LocPoint.Y);
             }
         }
 

@@ -37,7 +37,7 @@ public unsafe struct LS_DEVICE_KEY_TAG
 
 /// <summary>A box folder or file: its full path at 521, its name at 777.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 1040)]
-public unsafe struct PCrypttem
+public unsafe struct PCryptItem
 {
     [FieldOffset(521)] public fixed sbyte Path[256];
     [FieldOffset(777)] public fixed sbyte Name[256];
@@ -54,5 +54,5 @@ public unsafe struct PCrypttem
 public unsafe class TCryptBoxItem
 {
     public bool bValid;
-    public PCrypttem* pCrypttem;
+    public PCryptItem* pCryptItem;
 }
