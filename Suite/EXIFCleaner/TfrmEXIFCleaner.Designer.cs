@@ -711,13 +711,13 @@ namespace EXIFCleaner
 
         public unsafe bool OnReg()
         {
-            bool num = Module1.ShowRegistration(m_pLSOwner, 0, true);
-            tbbtnRunAsAdmin.Visible = ((m_pEXIFClean->dwIsAdmin == 0 && Module1.CanRunElevated(m_pLSOwner)) ? true : false);
-            tbbtnRunAsUser.Visible = ((m_pEXIFClean->dwIsAdmin != 0 && Module1.CanRunElevated(m_pLSOwner)) ? true : false);
-            btnReg.Visible = (Module1.XLS_IsRegOK(m_pLSOwner, m_pProductID, true) ? false : true);
+            bool result = Module1.ShowRegistration(m_pLSOwner, 0, true);
+            tbbtnRunAsAdmin.Visible = m_pEXIFClean->dwIsAdmin == 0 && Module1.CanRunElevated(m_pLSOwner);
+            tbbtnRunAsUser.Visible = m_pEXIFClean->dwIsAdmin != 0 && Module1.CanRunElevated(m_pLSOwner);
+            btnReg.Visible = !Module1.XLS_IsRegOK(m_pLSOwner, m_pProductID, true);
             if (m_pLSOwner != null)
             {
-                tbbtnChkUpdate.Visible = ((m_pLSOwner->bNoAutoUpdateCheck == 0 && m_pEXIFClean->bShowChkUpdate != 0) ? true : false);
+                tbbtnChkUpdate.Visible = m_pLSOwner->bNoAutoUpdateCheck == 0 && m_pEXIFClean->bShowChkUpdate != 0;
             }
             else
             {
@@ -726,7 +726,7 @@ namespace EXIFCleaner
             tbbtnAbout.Visible = true;
             tbbtnHelp.Visible = true;
             tbbtnUpdate.Visible = true;
-            return num;
+            return result;
         }
 
         public unsafe bool OnAbout()
@@ -798,10 +798,10 @@ namespace EXIFCleaner
                 IEnumerator enumerator = lvImages.SelectedItems.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
-                    ListViewItem listViewItem2 = (ListViewItem)enumerator.Current;
-                    if (listViewItem2 != null)
+                    ListViewItem listViewItem = (ListViewItem)enumerator.Current;
+                    if (listViewItem != null)
                     {
-                        tEXIFItem = (TEXIFItem)listViewItem2.Tag;
+                        tEXIFItem = (TEXIFItem)listViewItem.Tag;
                     }
                     if (tEXIFItem != null && tEXIFItem.bValid)
                     {
@@ -815,19 +815,19 @@ namespace EXIFCleaner
                 }
                 if (flag && lvImages.Items.Count > 0)
                 {
-                    uint num = 0u;
+                    uint index = 0u;
                     IEnumerator enumerator2 = lvImages.Items.GetEnumerator();
                     while (enumerator2.MoveNext())
                     {
-                        ListViewItem listViewItem3 = (ListViewItem)enumerator2.Current;
-                        if (num == m_pEXIFClean->dwSelectedFile && listViewItem3 != null)
+                        ListViewItem item = (ListViewItem)enumerator2.Current;
+                        if (index == m_pEXIFClean->dwSelectedFile && item != null)
                         {
-                            listViewItem3.Selected = false;
-                            listViewItem3.EnsureVisible();
-                            listViewItem3.Selected = true;
+                            item.Selected = false;
+                            item.EnsureVisible();
+                            item.Selected = true;
                             break;
                         }
-                        num++;
+                        index++;
                     }
                 }
             }
@@ -853,8 +853,8 @@ namespace EXIFCleaner
             progressBar.Step = 10;
             progressBar.Value = 0;
             progressBar.Style = ProgressBarStyle.Marquee;
-            bool num = Module1.XLS_DropFilesToLSListView(m_pEXIFClean, pLSDropFiles);
-            if (num)
+            bool result = Module1.XLS_DropFilesToLSListView(m_pEXIFClean, pLSDropFiles);
+            if (result)
             {
                 DoLSUpdate();
             }
@@ -863,7 +863,7 @@ namespace EXIFCleaner
             progressBar.Step = 10;
             progressBar.Value = 0;
             progressBar.Style = ProgressBarStyle.Continuous;
-            return num;
+            return result;
         }
 
         private void tmrStartUp_Tick(object sender, EventArgs e)
@@ -964,10 +964,10 @@ namespace EXIFCleaner
             {
                 do
                 {
-                    ListViewItem listViewItem2 = (ListViewItem)enumerator.Current;
-                    if (listViewItem2 != null)
+                    ListViewItem listViewItem = (ListViewItem)enumerator.Current;
+                    if (listViewItem != null)
                     {
-                        tEXIFItem = (TEXIFItem)listViewItem2.Tag;
+                        tEXIFItem = (TEXIFItem)listViewItem.Tag;
                     }
                     if (tEXIFItem != null && tEXIFItem.bValid)
                     {
@@ -978,19 +978,19 @@ namespace EXIFCleaner
                 while (enumerator.MoveNext());
                 if (flag && lvImages.Items.Count > 0)
                 {
-                    uint num = 0u;
+                    uint index = 0u;
                     IEnumerator enumerator2 = lvImages.Items.GetEnumerator();
                     while (enumerator2.MoveNext())
                     {
-                        ListViewItem listViewItem3 = (ListViewItem)enumerator2.Current;
-                        if (num == m_pEXIFClean->dwSelectedFile && listViewItem3 != null)
+                        ListViewItem item = (ListViewItem)enumerator2.Current;
+                        if (index == m_pEXIFClean->dwSelectedFile && item != null)
                         {
-                            listViewItem3.Selected = false;
-                            listViewItem3.EnsureVisible();
-                            listViewItem3.Selected = true;
+                            item.Selected = false;
+                            item.EnsureVisible();
+                            item.Selected = true;
                             break;
                         }
-                        num++;
+                        index++;
                     }
                 }
             }
@@ -1016,16 +1016,16 @@ namespace EXIFCleaner
         {
             if (toolStripComboBoxQuality.Enabled && toolStripComboBoxQuality.Visible && toolStripComboBoxQuality.Items.Count > 0)
             {
-                sbyte* intPtr = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(toolStripComboBoxQuality.Items[toolStripComboBoxQuality.SelectedIndex].ToString());
-                if (intPtr != null && *intPtr != 0)
+                sbyte* pQuality = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(toolStripComboBoxQuality.Items[toolStripComboBoxQuality.SelectedIndex].ToString());
+                if (pQuality != null && *pQuality != 0)
                 {
                     sbyte* value = (sbyte*)Module1.LSM_GetMemAndClear(257u);
-                    Module1.sprintf(value, Module1.XLS_TXT_EXPORT_REDUCED(m_pLSOwner), intPtr);
+                    Module1.sprintf(value, Module1.XLS_TXT_EXPORT_REDUCED(m_pLSOwner), pQuality);
                     Module1.LSM_StrLeft(value, 38);
                     string text = new string(value);
                     toolStripButtonExport.ToolTipText = text;
                     toolStripButtonExport.Text = text;
-                    Module1.sprintf(value, Module1.XLS_TXT_EMAIL_REDUCED(m_pLSOwner), intPtr);
+                    Module1.sprintf(value, Module1.XLS_TXT_EMAIL_REDUCED(m_pLSOwner), pQuality);
                     Module1.LSM_StrLeft(value, 38);
                     string text2 = new string(value);
                     toolStripButtonEmail.ToolTipText = text2;
@@ -1039,7 +1039,7 @@ namespace EXIFCleaner
                 {
                     toolStripButtonExport.Visible = false;
                 }
-                Marshal.FreeHGlobal((IntPtr)intPtr);
+                Marshal.FreeHGlobal((IntPtr)pQuality);
             }
         }
 
@@ -1049,14 +1049,12 @@ namespace EXIFCleaner
             {
                 return;
             }
-            ListView listView = lvImages;
-            if (listView != null && listView.Items != null && lvImages.Items.Count > 1)
+            if (lvImages != null && lvImages.Items != null && lvImages.Items.Count > 1)
             {
-                int num = 0;
-                num = Convert.ToInt32(e.Column);
-                if (num < Convert.ToInt32(lvImages.Columns.Count) && lvImages.Items.Count > 1)
+                int column = e.Column;
+                if (column < lvImages.Columns.Count && lvImages.Items.Count > 1)
                 {
-                    lvImages.ListViewItemSorter = new ListViewItemComparer(num, m_bOrderMode, 1u);
+                    lvImages.ListViewItemSorter = new ListViewItemComparer(column, m_bOrderMode, 1u);
                 }
                 if (m_bOrderMode)
                 {
@@ -1093,13 +1091,8 @@ namespace EXIFCleaner
         {
             if (m_bLocPointValid && e != null && e.Button == MouseButtons.Left)
             {
-                int num = 0;
-                Point point = e.Location;
-                int num2 = Left - m_LocPoint.X;
-                Left = point.X + num2;
-                Point point2 = e.Location;
-                num = Top - m_LocPoint.Y;
-                Top = point2.Y + num;
+                Left = e.Location.X + Left - m_LocPoint.X;
+                Top = e.Location.Y + Top - m_LocPoint.Y;
             }
         }
 
