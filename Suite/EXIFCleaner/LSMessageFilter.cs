@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 namespace EXIFCleaner
 {
-    #region Global Code
-
     /// <summary>
     /// This class allows us to capture key presses even when one of the
     /// sub-components has focus. This is required because controls which
@@ -87,5 +85,4 @@ namespace EXIFCleaner
             GC.SuppressFinalize(this);
         }
     }
-    #endregion
 }

@@ -21,10 +21,9 @@ namespace EXIFCleanerx64.Common
             this.m_XmlNodeIndexAtt = null;
             // The owner goes to Module1.ReleaseLSObjRef only when non-null and is then nulled, so calling
             // Dispose again skips it.
-            TLSOwner* lsowner = this.m_pLSOwner;
-            if (lsowner != null)
+            if (this.m_pLSOwner != null)
             {
-                Module1.ReleaseLSObjRef(lsowner);
+                Module1.ReleaseLSObjRef(this.m_pLSOwner);
             }
             this.m_pLSOwner = null;
         }

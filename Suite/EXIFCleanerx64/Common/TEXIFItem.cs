@@ -11,32 +11,24 @@ namespace EXIFCleanerx64.Common
         /// </summary>
         private void ReleaseStrings()
         {
-            sbyte* ptr;
-            sbyte* ptr2;
-            sbyte* ptr3;
-            sbyte* ptr4;
-            ptr = pName;
-            if (ptr != null)
+            if (pName != null)
             {
-                Module1.LSM_DeAllocMemory((void*)ptr);
+                Module1.LSM_DeAllocMemory(pName);
             }
             pName = null;
-            ptr3 = pFileName;
-            if (ptr3 != null)
+            if (pFileName != null)
             {
-                Module1.LSM_DeAllocMemory((void*)ptr3);
+                Module1.LSM_DeAllocMemory(pFileName);
             }
             pFileName = null;
-            ptr2 = pszPara1;
-            if (ptr2 != null)
+            if (pszPara1 != null)
             {
-                Module1.LSM_DeAllocMemory((void*)ptr2);
+                Module1.LSM_DeAllocMemory(pszPara1);
             }
             pszPara1 = null;
-            ptr4 = pszPara2;
-            if (ptr4 != null)
+            if (pszPara2 != null)
             {
-                Module1.LSM_DeAllocMemory((void*)ptr4);
+                Module1.LSM_DeAllocMemory(pszPara2);
             }
             pszPara2 = null;
         }
