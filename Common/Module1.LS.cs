@@ -44,7 +44,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Releases the file record.</summary>
-    internal static void ssc(TLSFile* pLSFile)
+    internal static void ReleaseLSFile(TLSFile* pLSFile)
     {
         LSM_DeAllocMemory(pLSFile);
     }
@@ -203,7 +203,7 @@ internal unsafe partial class Module1
         pUsrNam = null;
         ReleaseLSObjRef(pLSOwner);
         pLSOwner = null;
-        ssc(pLSFile);
+        ReleaseLSFile(pLSFile);
         pLSFile = null;
         delete(pLSUserConfig, 736UL);
         pLSUserConfig = null;

@@ -18,7 +18,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Whether a card is in the reader; its ATR goes to the card record.</summary>
-    internal static bool tdf(TLSSCard* pLSScard, sbyte* pReader, int ctn, bool bPresent, bool bPowerUp, uint dwScope)
+    internal static bool SCardIsPresent(TLSSCard* pLSScard, sbyte* pReader, int ctn, bool bPresent, bool bPowerUp, uint dwScope)
     {
         byte[] atr = CardATR();
         if (atr == null || pLSScard == null)
@@ -30,19 +30,19 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The same through the smart-card API, with the ATR given back.</summary>
-    internal static bool tdh(TLSSCard* pLSScard, bool* pbSCardAPI, byte* pbATR, uint* pdwATRLen, bool* pbError, sbyte* pReader, int ctn, bool bCheckCardOnly)
+    internal static bool SCardAPIIsPresent(TLSSCard* pLSScard, bool* pbSCardAPI, byte* pbATR, uint* pdwATRLen, bool* pbError, sbyte* pReader, int ctn, bool bCheckCardOnly)
     {
         *pbSCardAPI = true;
         if (pbError != null)
             *pbError = false;
-        if (!tdf(pLSScard, pReader, ctn, true, true, 1))
+        if (!SCardIsPresent(pLSScard, pReader, ctn, true, true, 1))
             return false;
-        tdl(pLSScard, pbATR, pdwATRLen);
+        SCardGetATR(pLSScard, pbATR, pdwATRLen);
         return true;
     }
 
     /// <summary>The ATR of the card last seen.</summary>
-    internal static void tdl(TLSSCard* pLSScard, byte* pbATR, uint* pdwATRLen)
+    internal static void SCardGetATR(TLSSCard* pLSScard, byte* pbATR, uint* pdwATRLen)
     {
         *pdwATRLen = pLSScard->dwATRLen;
         for (int i = 0; i < pLSScard->dwATRLen; i++)
@@ -50,7 +50,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Whether the screen saver runs.</summary>
-    internal static bool sye(TLSOwner* pLSOwner)
+    internal static bool IsScreenSaverRunning(TLSOwner* pLSOwner)
     {
         string file = Environment.GetEnvironmentVariable("LS_SCREENSAVER_FILE");
         return !string.IsNullOrEmpty(file) && File.Exists(file);

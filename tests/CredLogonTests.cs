@@ -126,8 +126,8 @@ namespace Tests
             var text = FormDriver.Field<Label>(m_Dlg, "lblInfo").ForeColor;
             Assert.True(text.ToArgb() == System.Drawing.Color.Black.ToArgb() || text.ToArgb() == System.Drawing.Color.White.ToArgb());
             // Text that reads on the sampled colour: dark on light, light on dark.
-            Assert.Equal(0x000000u, Module1.tev(0xC0E0F0, 186));
-            Assert.Equal(0xFFFFFFu, Module1.tev(0x202020, 186));
+            Assert.Equal(0x000000u, Module1.GetReadableTextColor(0xC0E0F0, 186));
+            Assert.Equal(0xFFFFFFu, Module1.GetReadableTextColor(0x202020, 186));
         }
 
         [Fact]

@@ -51,7 +51,7 @@ namespace WLANScan
             return true;
         }
 
-        /// <summary>Releases what the form holds, as GUIImportSave.uev does for its dialog.</summary>
+        /// <summary>Releases what the form holds, as GUIImportSave.ReleaseResources does for its dialog.</summary>
         private unsafe void DestroyForm()
         {
             if (this.tvWLANScan != null)

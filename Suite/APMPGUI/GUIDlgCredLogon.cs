@@ -420,7 +420,7 @@ namespace APMPGUI
             }
             // All styling, including the font enlargement, happens only when this owner check is
             // true.
-            if (Module1.syq(m_pLSOwner, null))
+            if (Module1.HasLogonStyle(m_pLSOwner, null))
             {
                 if (m_bWin10SetStyleFnt == true)
                 {
@@ -450,10 +450,10 @@ namespace APMPGUI
                 // Scale factor from window coordinates to screen pixels. A value below 1 from the
                 // window falls back to the value for a null window. Example: a 400x300 window at
                 // factor 1.5 is captured as 600x450 pixels.
-                dzoomFactor = Module1.tew(hwnd);
+                dzoomFactor = Module1.GetZoomFactor(hwnd);
                 if (dzoomFactor < 1)
                 {
-                    dzoomFactor = Module1.tew(null);
+                    dzoomFactor = Module1.GetZoomFactor(null);
                 }
                 System.Drawing.Point ptPos = ptOrg;
                 System.Drawing.Point ptPosScreen = this.PointToScreen(ptPos);
@@ -539,7 +539,7 @@ namespace APMPGUI
                 var dwPixel = Module1.GetPixel(hdc, 10, 10);
                 // A text colour is derived from the sampled colour with the constant 186. Both
                 // values are COLORREFs and are converted with ColorTranslator.FromWin32.
-                var dwPixelText = Module1.tev(dwPixel, 186);
+                var dwPixelText = Module1.GetReadableTextColor(dwPixel, 186);
 
                 var clrPixel2 = ColorTranslator.FromWin32((Int32)dwPixel);
                 var clrPixelText = ColorTranslator.FromWin32((Int32)dwPixelText);
@@ -649,7 +649,7 @@ namespace APMPGUI
             bool bRetVal;
 
             // With bExplizit false, or when the dialog is visible and the user is not the system
-            // user, the visibility stays as it is. Module1.stg is still called whenever the
+            // user, the visibility stays as it is. Module1.RedrawDesktop is still called whenever the
             // requested state differs.
             if (bVisible != this.Visible)
             {
@@ -660,7 +660,7 @@ namespace APMPGUI
                         this.Visible = bVisible;
                     }
                 }
-                Module1.stg((void*)null, 0, 0);
+                Module1.RedrawDesktop(null, 0, 0);
             }
             bRetVal = true;
 
@@ -706,7 +706,7 @@ namespace APMPGUI
         {
             bool bRetVal;
 
-            bRetVal = !Module1.svh(m_pLSOwner, null);
+            bRetVal = !Module1.IsLocalAccountMachine(m_pLSOwner, null);
 
             return bRetVal;
         }
@@ -742,8 +742,8 @@ namespace APMPGUI
         }
 
         /// <summary>
-        /// In fast mode only tdf is used. In the other mode tdh runs first and tdf is the fallback.
-        /// The ATR is read only when tdf succeeds and all three out-pointers are given. Without
+        /// In fast mode only SCardIsPresent is used. In the other mode SCardAPIIsPresent runs first and SCardIsPresent is the fallback.
+        /// The ATR is read only when SCardIsPresent succeeds and all three out-pointers are given. Without
         /// them only presence is tested.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
@@ -760,28 +760,28 @@ namespace APMPGUI
                 {
                     if (m_bUseFastMode == true)
                     {
-                        bRetVal = Module1.tdf(m_pLSScard, pReaderP, ctn, true, true,dwScope);
+                        bRetVal = Module1.SCardIsPresent(m_pLSScard, pReaderP, ctn, true, true,dwScope);
                         if (bRetVal == true)
                         {
-                            Module1.tdl(m_pLSScard, pbATR, pdwATRLen);
+                            Module1.SCardGetATR(m_pLSScard, pbATR, pdwATRLen);
                         }
                     }
                     else
                     {
-                        bRetVal = Module1.tdh(m_pLSScard, pbSCardAPI, pbATR, pdwATRLen, pbError, pReaderP, ctn,bCheckCardOnly);
+                        bRetVal = Module1.SCardAPIIsPresent(m_pLSScard, pbSCardAPI, pbATR, pdwATRLen, pbError, pReaderP, ctn,bCheckCardOnly);
                         if (bRetVal == false)
                         {
-                            bRetVal = Module1.tdf(m_pLSScard, pReaderP, ctn, true, true,dwScope);
+                            bRetVal = Module1.SCardIsPresent(m_pLSScard, pReaderP, ctn, true, true,dwScope);
                             if (bRetVal == true)
                             {
-                                Module1.tdl(m_pLSScard, pbATR, pdwATRLen);
+                                Module1.SCardGetATR(m_pLSScard, pbATR, pdwATRLen);
                             }
                         }
                     }
                 }
                 else
                 {
-                    bRetVal = Module1.tdf(m_pLSScard, pReaderP, ctn, true, true,dwScope);
+                    bRetVal = Module1.SCardIsPresent(m_pLSScard, pReaderP, ctn, true, true,dwScope);
                 }
             }
             return bRetVal;
@@ -946,9 +946,9 @@ namespace APMPGUI
                 m_dwChkScreen--;
             }
 
-            if (Module1.sxv(m_pLSOwner) == false)
+            if (Module1.IsScreenSaverCheckOff(m_pLSOwner) == false)
             {
-                if (Module1.sye(m_pLSOwner))
+                if (Module1.IsScreenSaverRunning(m_pLSOwner))
                 {
                     if (m_bTopMostAfterSceenS == false)
                     {
@@ -966,7 +966,7 @@ namespace APMPGUI
                         var bOldTopMost = TopMost;
                         TopMost = true;
                         Module1.LSM_SleepMilliSeconds(50);
-                        Module1.stg(null, 0, 0);
+                        Module1.RedrawDesktop(null, 0, 0);
                         m_bTopMostAfterSceenS = false;
                         TopMost = bOldTopMost;
                     }
@@ -1018,8 +1018,7 @@ namespace APMPGUI
         {
             if ((e != null) && (e.Button == MouseButtons.Left))
             {
-                System.Drawing.Point ptPos = e.Location;
-                m_LocPoint = ptPos;
+                m_LocPoint = e.Location;
                 m_bLocPointValid = true;
             }
         }
@@ -1030,11 +1029,8 @@ namespace APMPGUI
             // cursor and the point where the drag started.
             if ((m_bWin10StyleActive == false) && (m_bLocPointValid == true) && (e != null) && (e.Button == MouseButtons.Left))
             {
-                System.Drawing.Point ptPos;
-                ptPos = e.Location;
-                this.Left = this.Left + (ptPos.X - m_LocPoint.X);
-                ptPos = e.Location;
-                this.Top = this.Top + (ptPos.Y - m_LocPoint.Y);
+                this.Left = this.Left + (e.Location.X - m_LocPoint.X);
+                this.Top = this.Top + (e.Location.Y - m_LocPoint.Y);
             }
 
         }
@@ -1099,7 +1095,7 @@ namespace APMPGUI
 
         /// <summary>
         /// The attribute lets corrupted-state exceptions reach the finally block, so base.Dispose
-        /// still runs if uel fails with one.
+        /// still runs if ReleaseResources fails with one.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -1108,7 +1104,7 @@ namespace APMPGUI
             {
                 try
                 {
-                    uel();
+                    ReleaseResources();
                 }
                 finally
                 {

@@ -22,14 +22,14 @@ namespace APMPGUI
         {
             if (m_pDropStringList != null)
             {
-                Module1.sqz(m_pDropStringList);
+                Module1.LSStringListDispose(m_pDropStringList);
             }
             // Clearing the field after release means a repeated Dispose skips the call and never
             // hands the same pointer over twice.
             m_pDropStringList = null;
             if (m_pLSOwner != null)
             {
-                Module1.srf(m_pLSOwner);
+                Module1.ReleaseLSObjRef(m_pLSOwner);
             }
             m_pLSOwner = null;
         }

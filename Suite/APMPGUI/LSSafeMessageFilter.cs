@@ -5,7 +5,7 @@ namespace APMPGUI
 {
     /// <summary>
     /// Filter that consumes window message 2035 and shows the owner dialog normally; it holds a
-    /// native owner pointer that is passed to Module1.sre on creation and to Module1.srf on
+    /// native owner pointer that is passed to Module1.LockLSObjRef on creation and to Module1.ReleaseLSObjRef on
     /// dispose.
     /// </summary>
     public unsafe class LSSafeMessageFilter : IMessageFilter, IDisposable
@@ -16,15 +16,15 @@ namespace APMPGUI
         {
             m_pLSOwner = pLSOwner;
             if (m_pLSOwner != null)
-                Module1.sre(m_pLSOwner);
+                Module1.LockLSObjRef(m_pLSOwner);
             FOwner = aOwner;
         }
         void ReleaseOwner()
         {
-            // Nulling the pointer after release makes repeated Dispose calls pass it to srf only
+            // Nulling the pointer after release makes repeated Dispose calls pass it to ReleaseLSObjRef only
             // once.
             if (m_pLSOwner != null)
-                Module1.srf(m_pLSOwner);
+                Module1.ReleaseLSObjRef(m_pLSOwner);
             m_pLSOwner = null;
         }
         public virtual Boolean PreFilterMessage(ref Message m)

@@ -35,8 +35,8 @@ namespace APMPGUI
             return bRetVal;
         }
 
-        /// <summary>Releases what the dialog holds, as GUIImportSave.uev does for its dialog.</summary>
-        private void uel()
+        /// <summary>Releases what the dialog holds, as GUIImportSave.ReleaseResources does for its dialog.</summary>
+        private void ReleaseResources()
         {
             DoResetCacheData();
             Module1.ReleaseFormRecords(ref m_pProductID, ref m_pUsrNam, ref m_pLSOwner, ref m_pLSFile, ref m_pLSUserConfig, ref m_pLSSkin);

@@ -12,32 +12,32 @@ internal unsafe partial class Module1
     internal static uint g_dwProgressStatus;
 
     /// <summary>The owner check of the logon style: a host gave the owner record.</summary>
-    internal static bool syq(TLSOwner* pLSOwner, void* pOption)
+    internal static bool HasLogonStyle(TLSOwner* pLSOwner, void* pOption)
     {
         return pLSOwner != null;
     }
 
     /// <summary>Whether this machine keeps its own accounts (no sync client of another): it always does here.</summary>
-    internal static bool svh(TLSOwner* pLSOwner, void* pOption)
+    internal static bool IsLocalAccountMachine(TLSOwner* pLSOwner, void* pOption)
     {
         return true;
     }
 
     /// <summary>Whether the screen-saver check is off: while the host aborts.</summary>
-    internal static bool sxv(TLSOwner* pLSOwner)
+    internal static bool IsScreenSaverCheckOff(TLSOwner* pLSOwner)
     {
         return pLSOwner != null && pLSOwner->bGlobalAbort != 0;
     }
 
     /// <summary>Repaints the windows on the desktop.</summary>
-    internal static void stg(void* hWnd, int dwOption1, int dwOption2)
+    internal static void RedrawDesktop(void* hWnd, int dwOption1, int dwOption2)
     {
         foreach (Form form in Application.OpenForms)
             form.Refresh();
     }
 
     /// <summary>The window's zoom factor: its dots per inch over 96 (the screen's for null).</summary>
-    internal static double tew(HWND__* hWnd)
+    internal static double GetZoomFactor(HWND__* hWnd)
     {
         using (Graphics graphics = Graphics.FromHwnd((IntPtr)hWnd))
             return graphics.DpiX / 96.0;
@@ -47,7 +47,7 @@ internal unsafe partial class Module1
     /// A text colour that reads on the given colour: black when its brightness is above the
     /// threshold, white otherwise (COLORREF values, 0x00BBGGRR).
     /// </summary>
-    internal static uint tev(uint dwColor, int iThreshold)
+    internal static uint GetReadableTextColor(uint dwColor, int iThreshold)
     {
         double brightness = (dwColor & 0xff) * 0.299 + ((dwColor >> 8) & 0xff) * 0.587 + ((dwColor >> 16) & 0xff) * 0.114;
         return brightness > iThreshold ? 0x000000u : 0xffffffu;

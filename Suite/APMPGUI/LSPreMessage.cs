@@ -15,7 +15,7 @@ namespace APMPGUI
             this.m_pLSOwner = pLSOwner;
             if (this.m_pLSOwner != null)
             {
-                Module1.rly(this.m_pLSOwner);
+                Module1.LockLSObjRef(this.m_pLSOwner);
             }
             this.m_pOwner = pOwner;
 
@@ -25,24 +25,24 @@ namespace APMPGUI
         {
             if (this.m_pLSOwner != null)
             {
-                Module1.rlz(this.m_pLSOwner);
+                Module1.ReleaseLSObjRef(this.m_pLSOwner);
             }
-            // Clearing the pointer makes a repeated Dispose skip rlz, so each rly from the
-            // constructor is matched by one rlz.
+            // Clearing the pointer makes a repeated Dispose skip ReleaseLSObjRef, so each LockLSObjRef from the
+            // constructor is matched by one ReleaseLSObjRef.
             this.m_pLSOwner = null;
         }
 
         public virtual bool PreFilterMessage(ref Message m)
         {
-            bool terminum = false;
+            bool handled = false;
             if (m.Msg == 2035)
             {
                 // Returning true for message 2035 stops its further dispatch; every other message
                 // passes through unchanged.
-                terminum = true;
+                handled = true;
                 this.m_pOwner.DoShowNormal();
             }
-            return terminum;
+            return handled;
         }
 
         protected virtual void Dispose(bool disposing)

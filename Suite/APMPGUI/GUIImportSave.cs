@@ -42,7 +42,7 @@ namespace APMPGUI
         /// Each native pointer is freed with its own routine and then nulled, so a second call
         /// frees nothing twice.
         /// </summary>
-        private unsafe void uev()
+        private unsafe void ReleaseResources()
         {
             if (m_pProductID != null)
                 Module1.LSM_DeAllocMemory(m_pProductID);
@@ -54,7 +54,7 @@ namespace APMPGUI
                 Module1.ReleaseLSObjRef(m_pLSOwner);
             m_pLSOwner = null;
             if (m_pLSFile != null)
-                Module1.ssc(m_pLSFile);
+                Module1.ReleaseLSFile(m_pLSFile);
             m_pLSFile = null;
             if (m_pLSUserConfig != null)
                 Module1.delete(m_pLSUserConfig, 736UL);
@@ -264,8 +264,7 @@ namespace APMPGUI
             // Only the left button starts a drag.
             if (e == null || e.Button != System.Windows.Forms.MouseButtons.Left)
                 return;
-            Point location = e.Location;
-            this.m_LocPoint = location;
+            this.m_LocPoint = e.Location;
             this.m_bLocPointValid = true;
         }
 
@@ -301,16 +300,16 @@ namespace APMPGUI
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Native memory is released only on the disposing path, never from the finalizer.
-            if (A_0)
+            if (disposing)
             {
                 // The finally block makes the base form dispose even if freeing the native data
                 // throws.
                 try
                 {
-                    this.uev();
+                    this.ReleaseResources();
                 }
                 finally
                 {
