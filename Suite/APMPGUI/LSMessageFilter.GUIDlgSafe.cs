@@ -11,7 +11,6 @@ public class LSMessageFilter : IMessageFilter, IDisposable
 	private unsafe TLSOwner* m_pLSOwner;
 
 	public unsafe LSMessageFilter(TLSOwner* pLSOwner, GUIDlgSafe aOwner)
-		: base()
 	{
 		this.m_pLSOwner = pLSOwner;
 		if (this.m_pLSOwner != null)
@@ -35,19 +34,19 @@ public class LSMessageFilter : IMessageFilter, IDisposable
 	[return: MarshalAs(UnmanagedType.U1)]
 	public virtual bool PreFilterMessage(ref Message m)
 	{
-		bool num = false;
+		bool handled = false;
 		// Returning true swallows this message; every other message continues to dispatch.
 		if (m.Msg == 2035)
 		{
-			num = true;
+			handled = true;
 			this.FOwner.DoShowNormal();
 		}
-		return num;
+		return handled;
 	}
 
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			this.ReleaseOwnerRef();
 		}

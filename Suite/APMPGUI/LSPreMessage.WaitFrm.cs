@@ -15,19 +15,19 @@ namespace APMPGUI
             m_pLSOwner = pLSOwner;
             if (m_pLSOwner != null)
             {
-                Module1.qgk(m_pLSOwner);
+                Module1.LockLSObjRef(m_pLSOwner);
             }
             m_pOwner = pOwner;
         }
 
-        private unsafe void reg()
+        private unsafe void ReleaseOwner()
         {
             if (m_pLSOwner != null)
             {
-                Module1.qgl(m_pLSOwner);
+                Module1.ReleaseLSObjRef(m_pLSOwner);
             }
-            // Clearing the pointer makes a repeated Dispose skip qgl, so qgl runs at most once for
-            // the pointer passed to qgk.
+            // Clearing the pointer makes a repeated Dispose skip ReleaseLSObjRef, so it runs at most
+            // once for the pointer passed to LockLSObjRef.
             m_pLSOwner = null;
         }
 
@@ -35,8 +35,7 @@ namespace APMPGUI
         public virtual bool PreFilterMessage(ref Message m)
         {
             bool result;
-            bool flag = m.Msg == 2035;
-            if (flag)
+            if (m.Msg == 2035)
             {
                 m_pOwner.DoShowNormal();
                 // Returning true stops message 2035 from being dispatched any further.
@@ -51,12 +50,11 @@ namespace APMPGUI
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            bool flag = disposing;
-            if (flag)
+            if (disposing)
             {
-                // Only an explicit Dispose reaches reg; Dispose(false) leaves the pointer
+                // Only an explicit Dispose reaches ReleaseOwner; Dispose(false) leaves the pointer
                 // untouched.
-                reg();
+                ReleaseOwner();
             }
         }
 
