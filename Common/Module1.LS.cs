@@ -76,7 +76,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>strrchr: the last <paramref name="ch"/> in the string, or null.</summary>
-    internal static sbyte* bdy(sbyte* s, int ch)
+    internal static sbyte* FindLastChar(sbyte* s, int ch)
     {
         sbyte* last = null;
         for (; ; s++)
@@ -89,7 +89,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The runtime's length error: a size that does not fit.</summary>
-    internal static void ayo()
+    internal static void ThrowLengthError()
     {
         throw new OverflowException("string too long");
     }
@@ -139,11 +139,11 @@ internal unsafe partial class Module1
     }
 
     // The drag source keeps its list in 4 bytes (offset 748), as the 32-bit runtime did.
-    internal static void ayj(int list, void* item) => LSList_Add((TLSList*)(nint)list, item);
-    internal static void* ayk(int list, uint index) => LSList_GetItem((TLSList*)(nint)list, index);
-    internal static uint ayl(int list) => (uint)LSList_GetCount((TLSList*)(nint)list);
+    internal static void DragListAdd(int list, void* item) => LSList_Add((TLSList*)(nint)list, item);
+    internal static void* DragListGetItem(int list, uint index) => LSList_GetItem((TLSList*)(nint)list, index);
+    internal static uint DragListGetCount(int list) => (uint)LSList_GetCount((TLSList*)(nint)list);
 
-    internal static void alk(TLSDragSrc* pDragSrc)
+    internal static void FreeDragSrc(TLSDragSrc* pDragSrc)
     {
         LSM_DeAllocMemory(pDragSrc);
     }

@@ -167,7 +167,7 @@ internal unsafe partial class Module1
 		// multiplication wraps.
 		if (uint.MaxValue / _Sz < _Count)
 		{
-			ayo();
+			ThrowLengthError();
 		}
 		uint size = _Count * _Sz;
 		void* result;
@@ -179,7 +179,7 @@ internal unsafe partial class Module1
 			uint paddedSize = size + 35u;
 			if (paddedSize <= size)
 			{
-				ayo();
+				ThrowLengthError();
 			}
 			void* raw = @new(paddedSize);
 			if (raw == null)
@@ -265,7 +265,7 @@ internal unsafe partial class Module1
 
 	internal static PLSDragItem* GetDragItem(TLSDragSrc* self, uint Index)
 	{
-		return (PLSDragItem*)ayk(*(int*)((byte*)self + 748), Index);
+		return (PLSDragItem*)DragListGetItem(*(int*)((byte*)self + 748), Index);
 	}
 
 	internal static IDataObject* AsDataObject(IDataObject* self)
@@ -294,7 +294,7 @@ internal unsafe partial class Module1
 		int result;
 		// Only one clipboard format is offered. A request for any other format fails, as does a
 		// request without bit 0 set in the medium field at offset 16.
-		if ((uint)(*(ushort*)pformatetc) != 15u)
+		if (*(ushort*)pformatetc != 15u)
 		{
 			result = -2147221404;
 		}
@@ -394,8 +394,8 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static int EnumSkip(TLSEnum* self, uint celt)
 	{
-		*(int*)((byte*)self + 8) = unchecked (*(int*)((byte*)self + 8) + (int)celt);
-		return (unchecked ((uint)(*(int*)((byte*)self + 8))) > 1u) ? 1 : 0;
+		*(int*)((byte*)self + 8) = *(int*)((byte*)self + 8) + (int)celt;
+		return ((uint)(*(int*)((byte*)self + 8)) > 1u) ? 1 : 0;
 	}
 
 	internal static int EnumReset(TLSEnum* self)
@@ -416,7 +416,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static uint DropSourceAddRef(TLSDropSource* self)
 	{
-		return unchecked ((uint)InterlockedIncrement((int*)((byte*)self + 4)));
+		return (uint)InterlockedIncrement((int*)((byte*)self + 4));
 	}
 
 	/// <summary>
@@ -425,7 +425,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static int DropSourceGiveFeedback(TLSDropSource* self, uint dwEffect)
 	{
-		*(int*)((byte*)self + 8) = unchecked ((int)dwEffect);
+		*(int*)((byte*)self + 8) = (int)dwEffect;
 		return 262402;
 	}
 
@@ -436,7 +436,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool EnableDropFiles(TLSDragSrc* self)
 	{
-		uint window = unchecked ((uint)(*(int*)((byte*)self + 776)));
+		uint window = (uint)(*(int*)((byte*)self + 776));
 		if (window != 0u)
 		{
 			DragAcceptFiles(window, 1);
@@ -447,13 +447,13 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool DisableDropFiles(TLSDragSrc* self)
 	{
-		DragAcceptFiles(unchecked ((uint)(*(int*)((byte*)self + 776))), 0);
+		DragAcceptFiles(((uint)(*(int*)((byte*)self + 776))), 0);
 		return true;
 	}
 
 	internal static void ReleaseDragSrc(TLSDragSrc* self)
 	{
-		alk(self);
+		FreeDragSrc(self);
 	}
 
 	/// <summary>
@@ -513,24 +513,24 @@ internal unsafe partial class Module1
 					target++;
 				}
 				while (ch != 0);
-				ayj(*(int*)((byte*)self + 748), (void*)item);
+				DragListAdd(*(int*)((byte*)self + 748), (void*)item);
 			}
 		}
 	}
 
 	internal static int GetDragFileCount(TLSDragSrc* self)
 	{
-		return unchecked ((int)ayl(*(int*)((byte*)self + 748)));
+		return (int)DragListGetCount(*(int*)((byte*)self + 748));
 	}
 
 	internal static TLSDropEffect GetDropEffect(TLSDragSrc* self)
 	{
-		return unchecked ((TLSDropEffect)(*(int*)((byte*)self + 1524)));
+		return (TLSDropEffect)(*(int*)((byte*)self + 1524));
 	}
 
 	internal static void SetDropEffect(TLSDragSrc* self, TLSDropEffect LSDropEffect)
 	{
-		*(int*)((byte*)self + 1524) = unchecked ((int)LSDropEffect);
+		*(int*)((byte*)self + 1524) = (int)LSDropEffect;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -578,7 +578,7 @@ internal unsafe partial class Module1
 
 	internal static uint TextDataObjectAddRef(TLSTextDataObject* self)
 	{
-		return unchecked ((uint)InterlockedIncrement((int*)((byte*)self + 4)));
+		return (uint)InterlockedIncrement((int*)((byte*)self + 4));
 	}
 
 	internal static int TextDataObjectGetDataHere(TLSTextDataObject* self, tagFORMATETC* pformatetc, tagSTGMEDIUM* pmedium)
@@ -682,7 +682,7 @@ internal unsafe partial class Module1
 
 	internal static uint* GetStringSize(std.dc* self)
 	{
-		return unchecked ((uint*)((byte*)self + 16));
+		return (uint*)((byte*)self + 16);
 	}
 
 	internal static std.df* GetStringAllocator(std.dc* self)
@@ -721,12 +721,12 @@ internal unsafe partial class Module1
 
 	internal static uint* GetStringCapacity(std.dc* self)
 	{
-		return unchecked ((uint*)((byte*)self + 20));
+		return (uint*)((byte*)self + 20);
 	}
 
 	internal static uint* GetStringSizeConst(std.dc* self)
 	{
-		return unchecked ((uint*)((byte*)self + 16));
+		return (uint*)((byte*)self + 16);
 	}
 
 	internal static std.de._Bxty* GetStringBuffer(std.dc* self)
@@ -751,7 +751,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static uint ClampSize(std.bt* self, uint _Off, uint _Size)
 	{
-		uint available = unchecked ((uint)(*(int*)((byte*)self + 16)) - _Off);
+		uint available = (uint)(*(int*)((byte*)self + 16)) - _Off;
 		uint result;
 		if (_Size > available)
 		{
@@ -936,7 +936,7 @@ internal unsafe partial class Module1
 
 	internal static sbyte* strrchr(sbyte* _String, int _Ch)
 	{
-		return bdy(_String, _Ch);
+		return FindLastChar(_String, _Ch);
 	}
 
 	/// <summary>
@@ -983,65 +983,65 @@ internal unsafe partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ApplyDesign(APMGUIDesign* self, Panel ths, uint dwOption, Color def, [MarshalAs(UnmanagedType.U1)] bool bShowBorder)
+	internal static bool ApplyDesign(APMGUIDesign* self, Panel control, uint dwOption, Color def, [MarshalAs(UnmanagedType.U1)] bool bShowBorder)
 	{
-		if (ths == null)
+		if (control == null)
 		{
 			return false;
 		}
-		uint options = unchecked ((uint)(*(int*)((byte*)self + 4)));
+		uint options = self->dwFlags;
 		if ((options & 2u) == 0u)
 		{
 			if (dwOption == 1u)
 			{
-				ths.BackColor = def;
+				control.BackColor = def;
 			}
 			else
 			{
 				if ((options & 4u) != 0u)
 				{
-					ths.BackColor = SystemColors.Control;
-					ths.ForeColor = SystemColors.WindowText;
+					control.BackColor = SystemColors.Control;
+					control.ForeColor = SystemColors.WindowText;
 				}
-				if ((*(int*)((byte*)self + 4) & 8) != 0)
+				if ((self->dwFlags & 8) != 0)
 				{
-					ths.BackColor = SystemColors.Control;
-					ths.ForeColor = SystemColors.WindowText;
+					control.BackColor = SystemColors.Control;
+					control.ForeColor = SystemColors.WindowText;
 				}
 			}
 			if (bShowBorder)
 			{
-				ths.BorderStyle = BorderStyle.FixedSingle;
+				control.BorderStyle = BorderStyle.FixedSingle;
 			}
 		}
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ApplyDesign(APMGUIDesign* self, GroupBox ths, uint dwOption, Color def)
+	internal static bool ApplyDesign(APMGUIDesign* self, GroupBox control, uint dwOption, Color def)
 	{
-		if (ths == null)
+		if (control == null)
 		{
 			return false;
 		}
-		uint options = unchecked ((uint)(*(int*)((byte*)self + 4)));
+		uint options = self->dwFlags;
 		if ((options & 2u) == 0u)
 		{
 			if (dwOption == 1u)
 			{
-				ths.BackColor = def;
+				control.BackColor = def;
 			}
 			else
 			{
 				if ((options & 4u) != 0u)
 				{
-					ths.BackColor = SystemColors.Window;
-					ths.ForeColor = SystemColors.ControlText;
+					control.BackColor = SystemColors.Window;
+					control.ForeColor = SystemColors.ControlText;
 				}
-				if ((*(int*)((byte*)self + 4) & 8) != 0)
+				if ((self->dwFlags & 8) != 0)
 				{
-					ths.BackColor = SystemColors.Window;
-					ths.ForeColor = SystemColors.ControlText;
+					control.BackColor = SystemColors.Window;
+					control.ForeColor = SystemColors.ControlText;
 				}
 			}
 		}

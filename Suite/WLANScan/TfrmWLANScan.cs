@@ -698,7 +698,7 @@ namespace WLANScan
         {
             this.tmrStartUp.Stop();
             TLSUserConfig* pLSUserConfig = this.m_pLSUserConfig;
-            // The owner's 0x24 slot is replaced only when the config byte at 0x2d6 is non-zero.
+            // The owner's hWndOldAltGauge is replaced only when the config byte at 0x2d6 is non-zero.
             // The old value is kept in m_hWndOldAltGauge first, so it is not lost when this form's
             // handle overwrites it.
             if ((pLSUserConfig != null) && (*((byte*) pLSUserConfig + 0x2d6) != 0))
@@ -706,21 +706,19 @@ namespace WLANScan
                 TLSOwner* pLSOwner = this.m_pLSOwner;
                 if (pLSOwner != null)
                 {
-                    this.m_hWndOldAltGauge = *((HWND__**) ((byte*) pLSOwner + 0x24));
-                    *((HWND__**) ((byte*) this.m_pLSOwner + 0x24)) = (HWND__*) this.Handle.ToPointer();
-                    // The 0x20 slot is copied from 0x24 after the write above, so both slots end
+                    this.m_hWndOldAltGauge = pLSOwner->hWndOldAltGauge;
+                    this.m_pLSOwner->hWndOldAltGauge = (HWND__*) this.Handle.ToPointer();
+                    // The 0x20 slot is copied from hWndOldAltGauge after the write above, so both slots end
                     // up holding this form's handle.
-                    TLSOwner* powner3 = this.m_pLSOwner;
-                    *((HWND__**) ((byte*) powner3 + 0x20)) = *((HWND__**) ((byte*) powner3 + 0x24));
+                    *((HWND__**) ((byte*) this.m_pLSOwner + 0x20)) = this.m_pLSOwner->hWndOldAltGauge;
                 }
             }
-            // The slot at 0x1c is replaced whenever an owner exists, whatever the config byte
+            // hWndParent is replaced whenever an owner exists, whatever the config byte
             // says. The previous value is kept in m_hWndParent.
-            TLSOwner* powner2 = this.m_pLSOwner;
-            if (powner2 != null)
+            if (this.m_pLSOwner != null)
             {
-                this.m_hWndParent = *((HWND__**) ((byte*) powner2 + 0x1c));
-                *((HWND__**) ((byte*) this.m_pLSOwner + 0x1c)) = (HWND__*) this.Handle.ToPointer();
+                this.m_hWndParent = this.m_pLSOwner->hWndParent;
+                this.m_pLSOwner->hWndParent = (HWND__*) this.Handle.ToPointer();
             }
             // The tree views stay disabled while start-up runs and are enabled again below.
             // tvWLANScan2 always mirrors tvWLANScan's Enabled state.
@@ -766,17 +764,15 @@ namespace WLANScan
                     TLSOwner* pLSOwner = this.m_pLSOwner;
                     if (pLSOwner != null)
                     {
-                        this.m_hWndOldAltGauge = *((HWND__**) ((byte*) pLSOwner + 0x24));
-                        *((HWND__**) ((byte*) this.m_pLSOwner + 0x24)) = (HWND__*) this.Handle.ToPointer();
-                        TLSOwner* powner3 = this.m_pLSOwner;
-                        *((HWND__**) ((byte*) powner3 + 0x20)) = *((HWND__**) ((byte*) powner3 + 0x24));
+                        this.m_hWndOldAltGauge = pLSOwner->hWndOldAltGauge;
+                        this.m_pLSOwner->hWndOldAltGauge = (HWND__*) this.Handle.ToPointer();
+                        *((HWND__**) ((byte*) this.m_pLSOwner + 0x20)) = this.m_pLSOwner->hWndOldAltGauge;
                     }
                 }
-                TLSOwner* powner2 = this.m_pLSOwner;
-                if (powner2 != null)
+                if (this.m_pLSOwner != null)
                 {
-                    this.m_hWndParent = *((HWND__**) ((byte*) powner2 + 0x1c));
-                    *((HWND__**) ((byte*) this.m_pLSOwner + 0x1c)) = (HWND__*) this.Handle.ToPointer();
+                    this.m_hWndParent = this.m_pLSOwner->hWndParent;
+                    this.m_pLSOwner->hWndParent = (HWND__*) this.Handle.ToPointer();
                 }
             }
             return true;
@@ -792,16 +788,16 @@ namespace WLANScan
         [return: MarshalAs(UnmanagedType.U1)]
         public bool LSInitializeComponent()
         {
-            bool flag = true;
+            bool result = true;
             try
             {
                 this.InitializeComponent();
             }
             catch
             {
-                flag = false;
+                result = false;
             }
-            return flag;
+            return result;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -811,33 +807,33 @@ namespace WLANScan
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool OnFacebook()
         {
-            bool flag = Module1.LSM_OpenURL(this.m_pLSOwner, Module1.XLS_TXT_FACEBOOKLINK(this.m_pLSOwner), false);
+            bool result = Module1.LSM_OpenURL(this.m_pLSOwner, Module1.XLS_TXT_FACEBOOKLINK(this.m_pLSOwner), false);
             // The 100 ms pause after opening the link blocks the UI thread. The same pause follows
             // OnTwitter and the newsletter link.
             Module1.LSM_SleepMilliSeconds(100u);
-            return flag;
+            return result;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool OnTwitter()
         {
-            bool flag = Module1.LSM_OpenURL(this.m_pLSOwner, Module1.XLS_TXT_TWITTERLINK(this.m_pLSOwner), false);
+            bool result = Module1.LSM_OpenURL(this.m_pLSOwner, Module1.XLS_TXT_TWITTERLINK(this.m_pLSOwner), false);
             Module1.LSM_SleepMilliSeconds(100u);
-            return flag;
+            return result;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool OnHomepage()
         {
-            bool flag = true;
+            bool result = true;
             // The home-page link opens only when bit 0 of the config int at 0x48 is set; otherwise
             // this returns true without doing anything. m_pLSUserConfig is read without a null
             // check.
             if ((*((int*) ((byte*) this.m_pLSUserConfig + 0x48)) & 1) != 0)
             {
-                flag = Module1.LSM_OpenURL(this.m_pLSOwner, null, true);
+                result = Module1.LSM_OpenURL(this.m_pLSOwner, null, true);
             }
-            return flag;
+            return result;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -846,7 +842,7 @@ namespace WLANScan
             // After the registration dialog, the toolbar is refreshed for the possibly changed
             // state. Exactly one of RunAsAdmin or RunAsUser is shown, chosen by the byte at
             // 0x12f2, and only when CanRunElevated allows it. Neither is shown otherwise.
-            bool flag = Module1.ShowRegistration(this.m_pLSOwner, 0, true);
+            bool result = Module1.ShowRegistration(this.m_pLSOwner, 0, true);
             this.tbbtnRunAsAdmin.Visible = (*((byte*) this.m_pWLANScan + 0x12f2) == 0) && Module1.CanRunElevated(this.m_pLSOwner);
             this.tbbtnRunAsUser.Visible = (*((byte*) this.m_pWLANScan + 0x12f2) != 0) && Module1.CanRunElevated(this.m_pLSOwner);
             this.btnReg.Visible = !Module1.XLS_IsRegOK(this.m_pLSOwner, this.m_pProductID, true);
@@ -870,7 +866,7 @@ namespace WLANScan
                 this.OnStartScan(null);
                 this.OnStartScanAndConnect(null);
             }
-            return flag;
+            return result;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -898,14 +894,14 @@ namespace WLANScan
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool OnConnect(object Sender)
         {
-            bool enabled = this.toolStripButtonStartScanAndConnect.Enabled;
-            bool flag2 = this.toolStripButtonStartScan.Enabled;
+            bool bStartScanAndConnect = this.toolStripButtonStartScanAndConnect.Enabled;
+            bool bStartScan = this.toolStripButtonStartScan.Enabled;
             this.toolStripButtonStartScan.Enabled = false;
             this.toolStripButtonStartScanAndConnect.Enabled = false;
-            bool flag3 = Module1.ConnectSelectedWLAN(this.m_pWLANScan, null, this.m_tvWLANScan, this.toolStripButtonConnect, this.reScanInfo, this.chkIPConfig.Checked);
-            this.toolStripButtonStartScan.Enabled = flag2;
-            this.toolStripButtonStartScanAndConnect.Enabled = enabled;
-            return flag3;
+            bool result = Module1.ConnectSelectedWLAN(this.m_pWLANScan, null, this.m_tvWLANScan, this.toolStripButtonConnect, this.reScanInfo, this.chkIPConfig.Checked);
+            this.toolStripButtonStartScan.Enabled = bStartScan;
+            this.toolStripButtonStartScanAndConnect.Enabled = bStartScanAndConnect;
+            return result;
         }
 
         /// <summary>
@@ -988,15 +984,14 @@ namespace WLANScan
         private unsafe void tmrScanWlan_Tick(object sender, EventArgs e)
         {
             this.tmrScanWlan.Enabled = false;
-            uint num = this.m_dwScanCount;
-            if (num <= 0)
+            if (this.m_dwScanCount <= 0)
             {
                 this.DoLSUpdate();
                 this.m_dwScanCount = this.m_dwScanTime;
             }
             else
             {
-                this.m_dwScanCount = num - 1;
+                this.m_dwScanCount = this.m_dwScanCount - 1;
             }
             switch (*((byte*) this.m_pWLANScan + 0x12e9))
             {
