@@ -826,10 +826,10 @@ namespace WLANScan
         public unsafe bool OnHomepage()
         {
             bool result = true;
-            // The home-page link opens only when bit 0 of the config int at 0x48 is set; otherwise
+            // The home-page link opens only when bit 0 of the config's dwFlags is set; otherwise
             // this returns true without doing anything. m_pLSUserConfig is read without a null
             // check.
-            if ((*((int*) ((byte*) this.m_pLSUserConfig + 0x48)) & 1) != 0)
+            if ((this.m_pLSUserConfig->dwFlags & 1) != 0)
             {
                 result = Module1.LSM_OpenURL(this.m_pLSOwner, null, true);
             }
@@ -840,17 +840,17 @@ namespace WLANScan
         public unsafe bool OnReg()
         {
             // After the registration dialog, the toolbar is refreshed for the possibly changed
-            // state. Exactly one of RunAsAdmin or RunAsUser is shown, chosen by the byte at
-            // 0x12f2, and only when CanRunElevated allows it. Neither is shown otherwise.
+            // state. Exactly one of RunAsAdmin or RunAsUser is shown, chosen by
+            // bIsAdmin, and only when CanRunElevated allows it. Neither is shown otherwise.
             bool result = Module1.ShowRegistration(this.m_pLSOwner, 0, true);
-            this.tbbtnRunAsAdmin.Visible = (*((byte*) this.m_pWLANScan + 0x12f2) == 0) && Module1.CanRunElevated(this.m_pLSOwner);
-            this.tbbtnRunAsUser.Visible = (*((byte*) this.m_pWLANScan + 0x12f2) != 0) && Module1.CanRunElevated(this.m_pLSOwner);
+            this.tbbtnRunAsAdmin.Visible = !this.m_pWLANScan->bIsAdmin && Module1.CanRunElevated(this.m_pLSOwner);
+            this.tbbtnRunAsUser.Visible = this.m_pWLANScan->bIsAdmin && Module1.CanRunElevated(this.m_pLSOwner);
             this.btnReg.Visible = !Module1.XLS_IsRegOK(this.m_pLSOwner, this.m_pProductID, true);
-            // Without an owner, the update-check entry is hidden, because the owner byte at 0x48
+            // Without an owner, the update-check entry is hidden, because the owner's bNoAutoUpdateCheck
             // cannot be read.
             if (this.m_pLSOwner != null)
             {
-                this.tbbtnChkUpdate.Visible = (*((byte*) this.m_pLSOwner + 0x48) == 0) && (*((byte*) this.m_pWLANScan + 0x16fe) != 0);
+                this.tbbtnChkUpdate.Visible = this.m_pLSOwner->bNoAutoUpdateCheck == 0 && this.m_pWLANScan->bShowChkUpdate;
             }
             else
             {
@@ -859,9 +859,9 @@ namespace WLANScan
             this.tbbtnAbout.Visible = true;
             this.tbbtnHelp.Visible = true;
             this.tbbtnUpdate.Visible = true;
-            // Once registration succeeds and the byte at 0x12e9 is zero, both scans start right
+            // Once registration succeeds and bScanning is clear, both scans start right
             // away instead of waiting for a timer tick.
-            if ((*((byte*) this.m_pWLANScan + 0x12e9) == 0) && Module1.XLS_IsRegOK(this.m_pLSOwner, this.m_pProductID, true))
+            if (!this.m_pWLANScan->bScanning && Module1.XLS_IsRegOK(this.m_pLSOwner, this.m_pProductID, true))
             {
                 this.OnStartScan(null);
                 this.OnStartScanAndConnect(null);
@@ -1003,14 +1003,14 @@ namespace WLANScan
                     this.tbbtnUpdate.Enabled = false;
                     break;
             }
-            // When the byte at 0x12e9 is zero, a new scan starts and the update button is enabled.
-            // The timer is re-armed only while that byte is non-zero.
-            if (*((byte*) this.m_pWLANScan + 0x12e9) == 0)
+            // When bScanning is clear, a new scan starts and the update button is enabled.
+            // The timer is re-armed only while it is set.
+            if (!this.m_pWLANScan->bScanning)
             {
                 this.OnStartScan(null);
                 this.OnStartScanAndConnect(null);
             }
-            this.tmrScanWlan.Enabled = *((byte*) this.m_pWLANScan + 0x12e9) != 0;
+            this.tmrScanWlan.Enabled = this.m_pWLANScan->bScanning;
         }
 
         /// <summary>
@@ -1020,32 +1020,32 @@ namespace WLANScan
         private unsafe void tmrLSUpdate_Tick(object sender, EventArgs e)
         {
             this.tmrLSUpdate.Enabled = false;
-            // The byte at 0x12eb is cleared before DoLSUpdate, so each time it is set leads to
+            // bUpdateList is cleared before DoLSUpdate, so each time it is set leads to
             // exactly one refresh.
-            if ((this.m_pWLANScan != null) && (*((byte*) this.m_pWLANScan + 0x12eb) != 0))
+            if ((this.m_pWLANScan != null) && this.m_pWLANScan->bUpdateList)
             {
-                *((byte*) this.m_pWLANScan + 0x12eb) = 0;
+                this.m_pWLANScan->bUpdateList = false;
                 this.DoLSUpdate();
             }
-            if ((this.m_pWLANScan != null) && (*((byte*) this.m_pWLANScan + 0x12e6) != 0))
+            if ((this.m_pWLANScan != null) && this.m_pWLANScan->bScanDone)
             {
-                *((byte*) this.m_pWLANScan + 0x12e6) = 0;
+                this.m_pWLANScan->bScanDone = false;
             }
             if (this.m_bcgAnimation)
             {
                 // This reads m_pWLANScan without the null check used around it, so m_bcgAnimation
                 // must only be true when m_pWLANScan is set.
-                this.cgAnimation.AutoPlay = *((byte*) this.m_pWLANScan + 0x12e9) != 0;
+                this.cgAnimation.AutoPlay = this.m_pWLANScan->bScanning;
             }
             if (this.m_pWLANScan != null)
             {
-                // The online test runs only while the byte at 0x12e5 is zero. Once it stores true,
+                // The online test runs only while bOnline is clear. Once it stores true,
                 // no further test or ONLINE/OFFLINE line is produced until something else clears
                 // the byte. An OFFLINE result retries and appends a line on every tick.
-                if (*((byte*) this.m_pWLANScan + 0x12e5) == 0)
+                if (!this.m_pWLANScan->bOnline)
                 {
-                    *((bool*) ((byte*) this.m_pWLANScan + 0x12e5)) = Module1.IsInternetAvailable(this.m_pWLANScan);
-                    if (*((byte*) this.m_pWLANScan + 0x12e5) != 0)
+                    this.m_pWLANScan->bOnline = Module1.IsInternetAvailable(this.m_pWLANScan);
+                    if (this.m_pWLANScan->bOnline)
                     {
                         this.reScanInfo.AppendText("ONLINE (Internet available)!" + '\n');
                         this.reScanInfo.ScrollToCaret();
@@ -1057,7 +1057,7 @@ namespace WLANScan
                     }
                 }
                 // The three images share one spot, and the conditions below make at most one of
-                // them visible: 0x12e4 zero gives Disconnect; 0x12e4 set with 0x12e5 zero gives
+                // them visible: bConnected clear gives Disconnect; bConnected set with bOnline clear gives
                 // Connect; both set gives ConnectInternet. The status text follows from the same
                 // order.
                 switch (*((byte*) this.m_pWLANScan + 0x12e4))
@@ -1070,7 +1070,7 @@ namespace WLANScan
                         this.pictureBoxDisconnect.Visible = false;
                         break;
                 }
-                if ((*((byte*) this.m_pWLANScan + 0x12e4) != 0) && (*((byte*) this.m_pWLANScan + 0x12e5) == 0))
+                if (this.m_pWLANScan->bConnected && !this.m_pWLANScan->bOnline)
                 {
                     this.pictureBoxConnect.Visible = true;
                 }
@@ -1078,7 +1078,7 @@ namespace WLANScan
                 {
                     this.pictureBoxConnect.Visible = false;
                 }
-                if ((*((byte*) this.m_pWLANScan + 0x12e4) == 0) || (*((byte*) this.m_pWLANScan + 0x12e5) == 0))
+                if (!this.m_pWLANScan->bConnected || !this.m_pWLANScan->bOnline)
                 {
                     this.pictureBoxConnectInternet.Visible = false;
                 }

@@ -30,9 +30,6 @@ namespace WLANScan
 
         private void Destroy()
         {
-            /*==============================================================================
-              Destroy
-            ==============================================================================*/
             if (m_pDropStringList != null)
                 Module1.LSStringListDispose(m_pDropStringList);
             // Clearing each pointer after release makes a repeated Destroy or Dispose skip the
@@ -41,22 +38,17 @@ namespace WLANScan
             if (m_pLSOwner != null)
                 Module1.ReleaseLSObjRef(m_pLSOwner);
             m_pLSOwner = null;
-            return;
-        } /* TLSMessageFilter_Destroy */
+        }
 
 
-        protected virtual void Dispose(bool e)
+        protected virtual void Dispose(bool disposing)
         {
-            /*==============================================================================
-              Dispose
-            ==============================================================================*/
-            if (e)
+            if (disposing)
             {
                 // The native list and owner record are released only when called with true.
                 Destroy();
             }
-            return;
-        } /* TLSMessageFilter_Dispose */
+        }
 
 
         public void Dispose()
