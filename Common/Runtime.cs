@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-// Records of the C++ runtime and COM that the decompiled runtime helpers of 010 point at. They are
+// Records of the C++ runtime and COM that the runtime helpers (Suite/Module1.Runtime.cs) point at. They are
 // only ever handled through pointers; their sizes are the ones the helpers' offsets need.
 namespace std
 {
