@@ -1,7 +1,8 @@
 using System.Runtime.InteropServices;
 
-// Records of the C++ runtime and COM that the runtime helpers (Suite/Module1.Runtime.cs) point at. They are
-// only ever handled through pointers; their sizes are the ones the helpers' offsets need.
+// Records of the C++ runtime and COM that the runtime helpers (Suite/Module1.Runtime.cs) point
+// at. They are only ever handled through pointers; their sizes are the ones the helpers' offsets
+// need.
 namespace std
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)] public struct exception_ptr { }
